@@ -1,0 +1,10 @@
+namespace BarcodeLib.Symbologies
+{
+    /// <summary>
+    /// Creates a BLANK barcode.
+    /// </summary>
+    internal class Blank : BarcodeCommon, IBarcode
+    {
+    }
+
+}

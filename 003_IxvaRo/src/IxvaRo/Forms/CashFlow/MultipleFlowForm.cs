@@ -1,0 +1,78 @@
+using System;
+using System.Windows.Forms;
+using IxvaRo.Cacheflow;
+
+namespace IxvaRo.Forms.CashFlow {
+    public partial class MultipleFlowForm : Form {
+        public MultipleFlowForm() {
+            InitializeComponent();
+        }
+
+        public int Execute( CacheflowDs ds, BindingSource source
+                            , string dataMember, CacheflowDs.HareketRow row ) {
+            ctlUnit.SelectedIndex = 2;
+
+            ctlStartDate.Value = row.Tarih;
+            ctlFinishDate.Value = new DateTime( ctlStartDate.Value.Year, 12, 31 );
+
+            int count = 0;
+
+            if ( ShowDialog( ) == DialogResult.OK ) {
+                // Stretching the finish date to 23:59:59 keeps a copy that lands on that day
+                // whatever its time.
+                DateTime dt = ctlFinishDate.Value.Date.AddHours( 23 ).AddMinutes( 59 ).AddSeconds( 59 );
+
+                // The date advances before each copy, so the entry's own date is never duplicated;
+                // copies start one interval after the start date.
+                for ( DateTime day = ctlStartDate.Value; day < dt; ) {
+                    // Indices follow the order of ctlUnit's items.
+                    switch ( ctlUnit.SelectedIndex ) {
+                        case 0:
+                            day = day.AddDays( 1 );
+                            break;
+                        case 1:
+                            day = day.AddDays( 7 );
+                            break;
+                        case 2:
+                            // AddMonths clamps to the month's last day and keeps it: Jan 31 gives
+                            // Feb 28, then Mar 28.
+                            day = day.AddMonths( 1 );
+                            break;
+                        case 3:
+                            day = day.AddMonths( 3 );
+                            break;
+                        case 4:
+                            day = day.AddMonths( 4 );
+                            break;
+                        case 5:
+                            day = day.AddYears( 1 );
+                            break;
+                    }
+
+                    if ( day > dt )
+                        break;
+
+                    CacheflowDs.HareketRow hs = ds.Hareket.NewHareketRow( );
+                    hs.ItemArray = row.ItemArray;
+                    // A new ID keeps each copy distinct from the source row.
+                    hs.ID = Guid.NewGuid( );
+                    hs.Tarih = day;
+                    ds.Hareket.AddHareketRow( hs );
+
+                    ++count;
+                }
+            }
+
+            return count;
+        }
+
+        private void ctlOK_Click( object sender, EventArgs e ) {
+            if ( Util.Confirm("İşleme devam etmek istiyor musunuz ?"))
+                DialogResult = DialogResult.OK;
+        }
+
+        private void messageControl1_Load( object sender, EventArgs e ) {
+
+        }
+    }
+}
