@@ -248,7 +248,7 @@ namespace FENVOTIX.Excel
                         // This starts a separate Excel instance. The finally makes it visible even
                         // when CreateAnalyse throws, so the instance does not stay hidden.
                         Microsoft.Office.Interop.Excel.Application excelApp = new global::Microsoft.Office.Interop.Excel.ApplicationClass();
-                        ExcelExporter excelExporter = new ExcelExporter(excelApp, ExportType.NewInstance);
+                        ExcelExporter excelExporter = new ExcelExporter(excelApp, ExportType.CacheflowAnalysis);
                         try
                         {
                             excelExporter.CreateAnalyse(ds.Hareket.DefaultView);
@@ -273,7 +273,7 @@ namespace FENVOTIX.Excel
                     CacheflowDs ds = DataLayer.LoadCachflowData();
                     if (ds.Ana_Hesap.Count > 0 || ds.Hesap.Count > 0 || ds.Hareket.Count > 0)
                     {
-                        ExcelExporter excelExporter = new ExcelExporter(Globals.ExcelAddIn.Application, ExportType.Update);
+                        ExcelExporter excelExporter = new ExcelExporter(Globals.ExcelAddIn.Application, ExportType.SimpleAnalysis);
                         excelExporter.CreateAnalyse(ds.Hareket.DefaultView);
                     }
                 }
@@ -293,7 +293,7 @@ namespace FENVOTIX.Excel
                                 // Same pattern as the new-analysis branch: a separate instance
                                 // that is made visible whether or not the export succeeds.
                                 Microsoft.Office.Interop.Excel.Application excelApp = new global::Microsoft.Office.Interop.Excel.ApplicationClass();
-                                ExcelExporter excelExporter = new ExcelExporter(excelApp, ExportType.NewInstance);
+                                ExcelExporter excelExporter = new ExcelExporter(excelApp, ExportType.CacheflowAnalysis);
                                 try
                                 {
                                     excelExporter.CreateAnalyse(ds.Hareket.DefaultView);
@@ -320,7 +320,7 @@ namespace FENVOTIX.Excel
                 {
                     if (ds.Ana_Hesap.Count > 0 || ds.Hesap.Count > 0 || ds.Hareket.Count > 0)
                     {
-                        ExcelExporter excelExporter = new ExcelExporter(Globals.ExcelAddIn.Application, ExportType.Update);
+                        ExcelExporter excelExporter = new ExcelExporter(Globals.ExcelAddIn.Application, ExportType.SimpleAnalysis);
                         excelExporter.CreateAnalyse(ds.Hareket.DefaultView);
                     }
                 }

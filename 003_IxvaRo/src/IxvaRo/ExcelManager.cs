@@ -130,18 +130,21 @@ namespace IxvaRo
             {
                 selectedValues = sheetValues;
             }
+            // Each area is split into its rows, kept within the visible data, so that every visible
+            // row of the selection is read once, in order.
+            selectedValues = selectedValues.SelectMany(v => { int[] p = GetUsableRange(GetPointsFromAddress(v), usable);
+                return Enumerable.Range(p[0], Math.Max(0, p[2] - p[0] + 1)).Select(r => string.Format("{0},{1}:{0},{2}", r, p[1], p[3])); }).ToList();
             sheetPoints = GetUsableRange(GetPointsFromAddress(selectedValues[0]), usable);
             int colCount = sheetPoints[3] - sheetPoints[1] + 1;
             int colStart = sheetPoints[1];
             int colEnd = sheetPoints[3];
 
-            // This counts areas, not rows: each area gives one output row, read from its first
-            // row. The header is not added to the limit, so maxRows 10 with a header gives at most
-            // 9 data rows.
+            // This counts rows (one entry a visible row). The header is not added to the limit, so
+            // maxRows 10 with a header gives at most 9 data rows.
             int maxRow = maxRows == 0 || maxRows > selectedValues.Count ? selectedValues.Count : maxRows;
 
             int rowStart;
-            // The header comes from the first area, and data starts at the second area.
+            // The header comes from the first visible row, and data starts at the second.
             if (firstRowHeader)
             {
                 rowStart = 1;

@@ -5,6 +5,7 @@ namespace BarcodeLib.Symbologies
     /// </summary>
     internal class Blank : BarcodeCommon, IBarcode
     {
+        public string Encoded_Value { get { return ""; } }
     }
 
 }

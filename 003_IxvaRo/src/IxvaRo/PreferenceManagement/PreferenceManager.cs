@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Win32;
 using System.Runtime.Serialization.Formatters.Binary;
 using IxvaRo.TemplateManagement;
@@ -26,7 +27,9 @@ namespace IxvaRo.PreferenceManagement
 
                 List<string> values = new List<string>();
 
-                foreach (string valueName in groupKey.GetValueNames())
+                // Values are read in name order, which is the order they were saved in; Mono's registry
+                // lists names in no fixed order.
+                foreach (string valueName in groupKey.GetValueNames().OrderBy(n => n, StringComparer.Ordinal))
                 {
                     // Each value is cast to string, so a non-string value throws and the caller
                     // gets null.

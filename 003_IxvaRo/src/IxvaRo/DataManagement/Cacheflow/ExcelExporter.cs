@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using IxvaRo.Cacheflow.CacheflowDsTableAdapters;
-using FENVOTIX.Forms;
-using FENVOTIX.Classes;
 using ExcelApp = Microsoft.Office.Interop.Excel.Application;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.IO;
@@ -13,7 +10,6 @@ using IxvaRo.Forms;
 using System.Reflection;
 using System.Threading;
 using System.Security.Principal;
-using IxvaRo.Classes.DataFilter;
 
 namespace IxvaRo.DataManagement.Cacheflow
 {
@@ -313,7 +309,7 @@ namespace IxvaRo.DataManagement.Cacheflow
                         break;
 
                     case 7:
-                        rValue[i] = normal ? r.Tip : r.Tip;
+                        rValue[i] = normal ? r.Tip : ReverseTip(r.Tip);
                         break;
 
                     case 8:

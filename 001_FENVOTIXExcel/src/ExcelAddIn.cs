@@ -1,0 +1,30 @@
+using System;
+using IxvaRo.PreferenceManagement;
+using Microsoft.Office.Tools;
+
+namespace FENVOTIX.Excel
+{
+    public class ExcelAddIn : AddIn
+    {
+        // Excel creates the add-in with its application and raises Startup once it is loaded.
+        public ExcelAddIn(Microsoft.Office.Interop.Excel.Application application)
+        {
+            Application = application;
+            Ribbons = new ThisRibbonCollection();
+            Globals.ExcelAddIn = this;
+            this.Startup += new EventHandler(ExcelAddIn_Startup);
+        }
+
+        public Microsoft.Office.Interop.Excel.Application Application { get; private set; }
+
+        private void ExcelAddIn_Startup(object sender, EventArgs e)
+        {
+            // PreferenceForm's "Otomatik yazılım sürüm güncelleme yap" saves "False" when unticked;
+            // a missing value means the check runs. The quiet check speaks only for a newer version.
+            if (PreferenceManager.ReadKey("CheckUpdates") != "False")
+            {
+                IxvaRo.Util.UpdateAddin(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,120 @@
+// Stand-in for Office: Excel's Worksheet, its cells (values, formulas kept unevaluated, number
+// formats) and hidden rows, held in memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    public class Worksheet
+    {
+        internal const int MaxR = 1048576, MaxC = 16384;
+
+        internal class Cell { public object V; public string F; public string Fmt; }
+
+        internal readonly Workbook wb;
+        internal readonly Dictionary<long, Cell> cells = new Dictionary<long, Cell>();
+        internal readonly HashSet<int> hidden = new HashSet<int>();
+        internal readonly List<PivotTable> pivots = new List<PivotTable>();
+        internal Range selection;
+        private string name;
+        private static int printCounter;
+
+        internal Worksheet(Workbook wb, string name) { this.wb = wb; this.name = name; }
+
+        public string Name { get => name; set { name = value; wb.Saved = false; } }
+        public Application Application => wb.app;
+        public Range Cells => new Range(this, 1, 1, MaxR, MaxC);
+        public Range Range => Cells;
+        public Range Rows => Cells.Rows;
+        public Range Columns => Cells.Columns;
+        /// <summary>True while any row is hidden.</summary>
+        public bool FilterMode => hidden.Count > 0;
+        internal Range Selection => selection ?? (selection = new Range(this, 1, 1, 1, 1));
+
+        /// <summary>From the first used cell to the last used cell (A1 on an empty sheet).</summary>
+        public Range UsedRange
+        {
+            get
+            {
+                if (cells.Count == 0) return new Range(this, 1, 1, 1, 1);
+                var rows = cells.Keys.Select(k => (int)(k >> 16)).ToList();
+                var cols = cells.Keys.Select(k => (int)(k & 0xFFFF)).ToList();
+                return new Range(this, rows.Min(), cols.Min(), rows.Max(), cols.Max());
+            }
+        }
+
+        public object PivotTables(object Index = null) => new PivotTables(this);
+
+        public void Activate()
+        {
+            wb.active = this;
+            wb.Activate();
+        }
+
+        /// <summary>Writes the sheet's visible rows, as displayed, into the stand-in's print folder.</summary>
+        public void PrintOut(object From = null, object To = null, object Copies = null, object Preview = null, object ActivePrinter = null,
+            object PrintToFile = null, object Collate = null, object PrToFileName = null, object IgnorePrintAreas = null)
+        {
+            string dir = Environment.GetEnvironmentVariable("OFFICE_PRINT_DIR");
+            if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Path.GetTempPath(), "OfficePrint");
+            Directory.CreateDirectory(dir);
+            var u = UsedRange.areas[0];
+            var sb = new StringBuilder();
+            for (int r = u[0]; r <= u[2]; r++)
+            {
+                if (hidden.Contains(r)) continue;
+                sb.AppendLine(string.Join("\t", Enumerable.Range(u[1], u[3] - u[1] + 1).Select(c => Text(Get(r, c)))));
+            }
+            string file = string.Format("{0}_{1}_{2:yyyyMMddHHmmss}_{3}.txt", Path.GetFileNameWithoutExtension(wb.Name), name, DateTime.Now,
+                System.Threading.Interlocked.Increment(ref printCounter));
+            File.WriteAllText(Path.Combine(dir, string.Join("_", file.Split(Path.GetInvalidFileNameChars()))), sb.ToString(), Encoding.UTF8);
+        }
+
+        internal Cell Get(int r, int c)
+        {
+            cells.TryGetValue(((long)r << 16) | (uint)c, out var cell);
+            return cell;
+        }
+
+        internal void Set(int r, int c, Action<Cell> change)
+        {
+            long key = ((long)r << 16) | (uint)c;
+            if (!cells.TryGetValue(key, out var cell)) cell = new Cell();
+            change(cell);
+            if (cell.V == null && cell.F == null && cell.Fmt == null) cells.Remove(key); else cells[key] = cell;
+            wb.Saved = false;
+        }
+
+        /// <summary>A string starting with "=" becomes a formula; numbers are kept as double.</summary>
+        internal void SetValue(int r, int c, object v) => Set(r, c, cell =>
+        {
+            if (v is string s && s.StartsWith("=")) { cell.F = s; cell.V = null; return; }
+            cell.F = null;
+            cell.V = v == null || v is Missing || v is DBNull || (v is string e && e.Length == 0) ? null
+                : v is string || v is bool || v is DateTime ? v
+                : v is IConvertible ? Convert.ToDouble(v, System.Globalization.CultureInfo.InvariantCulture) : (object)v.ToString();
+        });
+
+        /// <summary>Value2 as Excel gives it: dates as serial numbers; a formula cell reports its formula (no evaluation).</summary>
+        internal static object Value2(Cell c) => c == null ? null : c.F ?? (c.V is DateTime d ? d.ToOADate() : c.V);
+
+        /// <summary>The displayed text, through the cell's number format.</summary>
+        internal static string Text(Cell c)
+        {
+            if (c == null) return "";
+            if (c.F != null) return c.F;
+            if (c.V is bool b) return b ? "TRUE" : "FALSE";
+            if (c.V is string s) return s;
+            string fmt = c.Fmt ?? (c.V is DateTime ? "m/d/yyyy" : null);
+            double x = c.V is DateTime d ? d.ToOADate() : (double)c.V;
+            if (fmt == null || fmt == "General" || fmt == "@") return x.ToString();
+            string plain = fmt.Replace("\"", "").ToLowerInvariant();
+            if (plain.Contains("d") || plain.Contains("y")) return DateTime.FromOADate(x).ToString(fmt.Replace("m", "M"));
+            return x.ToString(fmt);
+        }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IxvaRo.Cacheflow;
+using IxvaRo.DataManagement.Cacheflow;
+using IxvaRo.Forms.CashFlow;
+using Xunit;
+
+namespace FENVOTIX.Tests
+{
+    using Excel = Microsoft.Office.Interop.Excel;
+
+    public class CashflowTests : IDisposable
+    {
+        // DataLayer reads the application data folder on every call; under Mono it follows XDG_CONFIG_HOME.
+        private readonly string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string root = Path.Combine(Path.GetTempPath(), "CashflowTests" + Guid.NewGuid().ToString("N"));
+
+        public CashflowTests()
+        {
+            Directory.CreateDirectory(Path.Combine(root, "cfg"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "cfg"));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            Directory.Delete(root, true);
+        }
+
+        // Main accounts Banka and Gelirler, accounts Vadesiz (Banka) and Satışlar (Gelirler), and one
+        // Gelir movement of 1000 from Satışlar to Vadesiz.
+        private static CacheflowDs Data()
+        {
+            var ds = new CacheflowDs();
+            Guid bank = Guid.NewGuid(), income = Guid.NewGuid(), current = Guid.NewGuid(), sales = Guid.NewGuid();
+            ds.Ana_Hesap.Rows.Add(bank, "Banka");
+            ds.Ana_Hesap.Rows.Add(income, "Gelirler");
+            ds.Hesap.Rows.Add(current, "Vadesiz", bank);
+            ds.Hesap.Rows.Add(sales, "Satışlar", income);
+            var r = ds.Hareket.NewHareketRow();
+            r.Tarih = new DateTime(2026, 3, 5);
+            r.Tip = "Gelir";
+            r.KaynakHesapID = sales;
+            r.KaynakAd = "Müşteri";
+            r.HedefHesapID = current;
+            r.HedefAd = "Banka";
+            r.Tutar = 1000m;
+            r.Olasılık_Yüzdesi = 80m;
+            ds.Hareket.AddHareketRow(r);
+            return ds;
+        }
+
+        private static object Cell(Excel.Worksheet ws, int row, int col) => ((Excel.Range)ws.Cells[row, col]).Value2;
+
+        // The analysis sheet, renamed after the user, holds the workbook's one pivot table.
+        private static Excel.PivotTable Pivot(Excel.Workbook wb) =>
+            ((Excel.PivotTables)wb.Sheets[Environment.UserName + " Analiz Sayfası"].PivotTables()).Cast<Excel.PivotTable>().Single();
+
+        [Fact]
+        public void SavedDataLoadsBackWithAccountNamesReadThroughTheRelations()
+        {
+            var ds = Data();
+            var orphan = ds.Hareket.NewHareketRow();
+            orphan.KaynakHesapID = Guid.NewGuid();
+            ds.Hareket.AddHareketRow(orphan);
+            DataLayer.SaveCachflowData(ds);
+
+            var back = DataLayer.LoadCachflowData();
+            Assert.Equal(2, back.Hareket.Count);
+            var r = (CacheflowDs.HareketRow)back.Hareket.Rows.Find(ds.Hareket[0].ID);
+            Assert.Equal(new DateTime(2026, 3, 5), r.Tarih);
+            Assert.Equal(1000m, r.Tutar);
+            Assert.Equal(80m, r.Olasılık_Yüzdesi);
+            Assert.True(r.IsTölerans_YüzdesiNull());
+            Assert.Equal(new[] { "Satışlar", "Gelirler", "Vadesiz", "Banka" },
+                new[] { r.KaynakHesapAd, r.KaynakAnaHesapAd, r.HedefHesapAd, r.HedefAnaHesapAd });
+            var o = (CacheflowDs.HareketRow)back.Hareket.Rows.Find(orphan.ID);
+            Assert.Equal("Tanımsız", o.KaynakAnaHesapAd);
+            Assert.Equal("Tanımsız", o.HedefHesapAd);
+        }
+
+        [Fact]
+        public void SampleDataIsOfferedOnlyForAnEmptySetAndSavedOnYes()
+        {
+            var ds = new CacheflowDs();
+            bool result = false;
+            Ui.Run(() => result = MainCashflowForm.CheckIfCreateSampleData(ds), Ui.Message("Örnek", DialogResult.No));
+            Assert.True(result);
+            Assert.Equal(0, ds.Hareket.Count + ds.Hesap.Count + ds.Ana_Hesap.Count);
+            Assert.False(File.Exists(DataLayer.FlatFilePath));
+
+            Ui.Run(() => result = MainCashflowForm.CheckIfCreateSampleData(ds), Ui.Message("Örnek", DialogResult.Yes));
+            Assert.False(result);
+            var saved = DataLayer.LoadCachflowData();
+            Assert.Equal(4, saved.Ana_Hesap.Count);
+            Assert.Equal(48, saved.Hareket.Count);
+            Assert.Equal(12, saved.Hareket.Rows.Cast<CacheflowDs.HareketRow>().Select(h => h.Tarih.Month).Distinct().Count());
+
+            // Data present: nothing is asked.
+            Ui.Run(() => result = MainCashflowForm.CheckIfCreateSampleData(saved));
+            Assert.False(result);
+        }
+
+        [Fact]
+        public void NewAnalysisItemOnAnEmptyProfileBuildsTheAnalysisFromSampleData()
+        {
+            var gallery = new FENVOTIX.Excel.FENVOTIXExcelRibbon().ctlcashflowGallery;
+            Excel.Application shown = null;
+            EventHandler onShown = (s, e) => shown = (Excel.Application)s;
+            Excel.Application.ApplicationShown += onShown;
+            try
+            {
+                Ui.Run(() => gallery.PerformClick(gallery.Items.Single(i => (string)i.Tag == "ctlCashAnalyse")),
+                    Ui.Message("Örnek", DialogResult.Yes));
+            }
+            finally
+            {
+                Excel.Application.ApplicationShown -= onShown;
+            }
+            Assert.Equal("R1C1:R97C25", shown.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName].UsedRange
+                .get_Address(ReferenceStyle: Excel.XlReferenceStyle.xlR1C1));
+        }
+
+        [Fact]
+        public void NewAnalysisMirrorsEachMovementAndRebindsThePivotAndSlicer()
+        {
+            var app = new Excel.Application();
+            new ExcelExporter(app, ExportType.CacheflowAnalysis).CreateAnalyse(Data().Hareket.DefaultView);
+
+            var wb = app.ActiveWorkbook;
+            var data = wb.Sheets[ExcelExporter.DataSheetName];
+            // Normal row: the source account pays out; mirrored row: the target account takes in, type reversed.
+            Assert.Equal(new object[] { "Gelirler", "Satışlar", "Müşteri", "Banka", "Vadesiz", "Banka", "Gelir" },
+                Enumerable.Range(2, 7).Select(c => Cell(data, 2, c)).ToArray());
+            Assert.Equal(new object[] { "Banka", "Vadesiz", "Banka", "Gelirler", "Satışlar", "Müşteri", "Gider" },
+                Enumerable.Range(2, 7).Select(c => Cell(data, 3, c)).ToArray());
+            Assert.Equal(new[] { 0.0, 1000.0, 1000.0, 0.0 },
+                new[] { Cell(data, 2, 14), Cell(data, 2, 15), Cell(data, 3, 14), Cell(data, 3, 15) }.Select(Convert.ToDouble));
+            Assert.Null(Cell(data, 4, 1));
+
+            var pivot = Pivot(wb);
+            Assert.Equal("Nakit Akış Verileri!R1C1:R3C25", pivot.PivotCache().SourceData);
+            Assert.Equal(2, pivot.SourceRowCount);
+            var slicer = wb.SlicerCaches.Cast<Excel.SlicerCache>().Single();
+            Assert.Same(pivot, slicer.PivotTables.Cast<Excel.PivotTable>().Single());
+        }
+
+        [Fact]
+        public void SimpleAnalysisRefillsTheActiveAnalysisWorkbook()
+        {
+            var app = new Excel.Application();
+            var ds = Data();
+            new ExcelExporter(app, ExportType.CacheflowAnalysis).CreateAnalyse(ds.Hareket.DefaultView);
+            var copy = ds.Hareket.NewHareketRow();
+            copy.ItemArray = ds.Hareket[0].ItemArray;
+            copy.ID = Guid.NewGuid();
+            copy.Tip = "Gider";
+            ds.Hareket.AddHareketRow(copy);
+
+            new ExcelExporter(app, ExportType.SimpleAnalysis).CreateAnalyse(ds.Hareket.DefaultView);
+
+            var wb = app.ActiveWorkbook;
+            var data = wb.Sheets[ExcelExporter.DataSheetName];
+            Assert.Equal(new object[] { "Gelir", "Gider", "Gider", "Gelir", null },
+                Enumerable.Range(2, 5).Select(r => Cell(data, r, 8)).ToArray());
+            Assert.Equal("Nakit Akış Verileri!R1C1:R5C25", Pivot(wb).PivotCache().SourceData);
+            Assert.Single(wb.SlicerCaches.Cast<Excel.SlicerCache>().Single().PivotTables.Cast<Excel.PivotTable>());
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using IxvaRo.DataManagement;
+using IxvaRo.Forms;
+using IxvaRo.TemplateManagement;
+using netDumbster.smtp;
+using Xunit;
+
+namespace FENVOTIX.Tests
+{
+    public class EMailTests
+    {
+        internal static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static AbstractData Rows()
+        {
+            var data = new AbstractData();
+            data.Columns.AddRange(new[] { "Ad", "Eposta" });
+            data.Add(new object[] { "Ayşe", "ayse@ornek.com" });
+            data.Add(new object[] { "Mehmet", "" });
+            data.Add(new object[] { "Can", "can@ornek.com" });
+            data.Add(new object[] { "Elif", "elif@ornek.com" });
+            return data;
+        }
+
+        private static bool Fill(Form f, int port)
+        {
+            Ui.Find<ComboBox>(f, "ctlAddressColumn").SelectedItem = "Eposta";
+            Ui.Set(f, "ctlSubject", "Merhaba {#Ad #}");
+            Ui.Set(f, "ctlBody", "Sayın {#Ad #}, bilginize.");
+            Ui.Set(f, "ctlServer", "127.0.0.1");
+            Ui.Set(f, "ctlPort", port.ToString());
+            Ui.Set(f, "ctlSender", "gonderen@ornek.com");
+            return Ui.Click(f, "ctlSend");
+        }
+
+        [Fact]
+        public void SendsOneBoundMessageARowAndSkipsRowsWithoutAddress()
+        {
+            int port = FreePort();
+            using (var server = SimpleSmtpServer.Start(port))
+            {
+                Ui.Run(() => new eMailForm().Execute(Rows(), TemplateType.Excel),
+                    f => Fill(f, port),
+                    Ui.Message("3 e-posta gönderildi, adresi olmayan 1 satır atlandı"));
+
+                var mails = server.ReceivedEmail.ToDictionary(m => m.ToAddresses[0].Address, m => m);
+                Assert.Equal(new[] { "ayse@ornek.com", "can@ornek.com", "elif@ornek.com" }, mails.Keys.OrderBy(k => k));
+                Assert.Equal("Merhaba Can", mails["can@ornek.com"].Subject);
+                Assert.Contains("Sayın Elif, bilginize.", mails["elif@ornek.com"].MessageParts[0].BodyData);
+            }
+        }
+
+        [Fact]
+        public void ServerThatDoesNotAnswerIsShownAndTheFormStays()
+        {
+            int port = FreePort();
+            Ui.Run(() => new eMailForm().Execute(Rows(), TemplateType.Excel),
+                f => Fill(f, port),
+                f => f.Name != "eMailForm" && Ui.Answer(f, DialogResult.OK),
+                f => f.Name == "eMailForm" && Ui.Click(f, "ctlCancel"));
+        }
+    }
+}
