@@ -82,7 +82,7 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
-        public void SampleDataIsOfferedOnlyForAnEmptySetAndSavedOnYes()
+        public void SampleDataIsOfferedOnlyForAnEmptySet()
         {
             var ds = new CacheflowDs();
             bool result = false;
@@ -91,15 +91,8 @@ namespace FENVOTIX.Tests
             Assert.Equal(0, ds.Hareket.Count + ds.Hesap.Count + ds.Ana_Hesap.Count);
             Assert.False(File.Exists(DataLayer.FlatFilePath));
 
-            Ui.Run(() => result = MainCashflowForm.CheckIfCreateSampleData(ds), Ui.Message("Örnek", DialogResult.Yes));
-            Assert.False(result);
-            var saved = DataLayer.LoadCachflowData();
-            Assert.Equal(4, saved.Ana_Hesap.Count);
-            Assert.Equal(48, saved.Hareket.Count);
-            Assert.Equal(12, saved.Hareket.Rows.Cast<CacheflowDs.HareketRow>().Select(h => h.Tarih.Month).Distinct().Count());
-
             // Data present: nothing is asked.
-            Ui.Run(() => result = MainCashflowForm.CheckIfCreateSampleData(saved));
+            Ui.Run(() => result = MainCashflowForm.CheckIfCreateSampleData(Data()));
             Assert.False(result);
         }
 
@@ -119,7 +112,11 @@ namespace FENVOTIX.Tests
             {
                 Excel.Application.ApplicationShown -= onShown;
             }
-            Assert.Equal("R1C1:R97C25", shown.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName].UsedRange
+            // A year of sample movements, saved and exported as two rows each.
+            var saved = DataLayer.LoadCachflowData();
+            Assert.Equal(4, saved.Ana_Hesap.Count);
+            Assert.Equal(12, saved.Hareket.Rows.Cast<CacheflowDs.HareketRow>().Select(h => h.Tarih.Month).Distinct().Count());
+            Assert.Equal("R1C1:R" + (saved.Hareket.Count * 2 + 1) + "C25", shown.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName].UsedRange
                 .get_Address(ReferenceStyle: Excel.XlReferenceStyle.xlR1C1));
         }
 

@@ -105,7 +105,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>The displayed text, through the cell's number format.</summary>
         internal static string Text(Cell c)
         {
-            if (c == null) return "";
+            if (c == null || (c.F == null && c.V == null)) return "";
             if (c.F != null) return c.F;
             if (c.V is bool b) return b ? "TRUE" : "FALSE";
             if (c.V is string s) return s;

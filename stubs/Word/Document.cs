@@ -54,8 +54,8 @@ namespace Microsoft.Office.Interop.Word
         internal void Track(Range r) => ranges.Add(new WeakReference<Range>(r));
 
         // Replaces [a, b) with s. Later ranges, content controls and pictures move; a control that
-        // the span swallowed goes; one whose whole text is the span keeps the new text; `self` becomes
-        // the new text.
+        // the span swallowed goes; one whose whole text is the span keeps the new text; an empty range
+        // at an insertion point stays before the inserted text; `self` becomes the new text.
         internal void Edit(int a, int b, string s, Range self)
         {
             Text = Text.Substring(0, a) + s + Text.Substring(b);
@@ -96,13 +96,13 @@ namespace Microsoft.Office.Interop.Word
             else Write(fullName);
         }
 
-        // A name without an extension gets Word's: .dotx for a template format, else .docx.
+        // A name without an extension gets Word's: .dotx for a template format (the WdSaveFormat values here), else .docx.
         public void SaveAs(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null,
             object AddToRecentFiles = null, object WritePassword = null)
         {
             string f = Given(FileName) ? FileName.ToString() : FullName;
             if (System.IO.Path.GetExtension(f) == "")
-                f += Given(FileFormat) && (Convert.ToInt32(FileFormat) == 1 || Convert.ToInt32(FileFormat) == 14) ? ".dotx" : ".docx";
+                f += Given(FileFormat) && Enum.IsDefined(typeof(WdSaveFormat), Convert.ToInt32(FileFormat)) ? ".dotx" : ".docx";
             if (Given(Password)) this.Password = Password.ToString();
             Write(f);
             fullName = f;
@@ -143,6 +143,7 @@ namespace Microsoft.Office.Interop.Word
         private static string Escape(string s) =>
             string.Concat(s.Select(c => c == '\\' ? "\\\\" : c < ' ' ? "\\u" + ((int)c).ToString("X4") : c.ToString()));
 
+        // The file keeps a password as its SHA-256 (the text is not encrypted).
         private void Write(string file)
         {
             new XElement("WordDocument",

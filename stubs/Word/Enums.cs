@@ -1,12 +1,11 @@
 // Stand-in for Office's Word: the enumerations the project uses, with Word's values.
 namespace Microsoft.Office.Interop.Word
 {
-    public enum WdContentControlType { wdContentControlRichText = 0, wdContentControlText = 1 }
-    public enum WdUnits { wdCharacter = 1, wdWord = 2, wdParagraph = 4, wdLine = 5, wdStory = 6 }
+    public enum WdContentControlType { wdContentControlRichText = 0 }
+    public enum WdUnits { wdCharacter = 1, wdLine = 5, wdStory = 6 }
     public enum WdMovementType { wdMove = 0, wdExtend = 1 }
     public enum WdWordDialog { wdDialogFileSaveAs = 84 }
     public enum WdRemoveDocInfoType { wdRDIAll = 99 }
     public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
-    public enum WdSaveFormat { wdFormatDocument = 0, wdFormatTemplate = 1, wdFormatXMLDocument = 12, wdFormatXMLTemplate = 14, wdFormatDocumentDefault = 16 }
-    public enum WdSaveOptions { wdPromptToSaveChanges = -2, wdSaveChanges = -1, wdDoNotSaveChanges = 0 }
+    public enum WdSaveFormat { wdFormatTemplate = 1, wdFormatXMLTemplate = 14 }
 }

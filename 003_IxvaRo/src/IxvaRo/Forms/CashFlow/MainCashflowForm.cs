@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using IxvaRo.Cacheflow;
 using IxvaRo.DataManagement.Cacheflow;
@@ -109,6 +111,17 @@ namespace IxvaRo.Forms.CashFlow
             bsMovements.EndEdit();
         }
 
+        // Rows are added here rather than through the grids' own new row: under Mono's DataGridView
+        // typing into that row adds a blank row besides the typed one.
+        private void ctlAdd_Click(object sender, EventArgs e)
+        {
+            CommitEdits();
+            var source = ctlTabs.SelectedIndex == 0 ? bsMainAccounts : ctlTabs.SelectedIndex == 1 ? bsAccounts : bsMovements;
+            var table = ((DataView)source.List).Table;
+            table.Rows.Add(table.NewRow());
+            source.Position = source.Count - 1;
+        }
+
         private void ctlSave_Click(object sender, EventArgs e)
         {
             CommitEdits();
@@ -133,6 +146,32 @@ namespace IxvaRo.Forms.CashFlow
             {
                 Util.ShowException(exc);
             }
+        }
+    }
+
+    /// <summary>
+    /// A combo-box column that shows an account's Ad and stores its ID. Mono's combo-box cell neither
+    /// shows nor parses through DisplayMember/ValueMember, so the cell maps both ways itself.
+    /// </summary>
+    internal class AccountColumn : DataGridViewComboBoxColumn
+    {
+        public AccountColumn()
+        {
+            CellTemplate = new AccountCell();
+        }
+
+        private class AccountCell : DataGridViewComboBoxCell
+        {
+            private DataRow Find(string column, object value) =>
+                (DataSource as DataTable)?.Select().FirstOrDefault(r => Equals(r[column], value));
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+                TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+                => Find(ValueMember, value)?[DisplayMember] ?? "";
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+                => Find(DisplayMember, formattedValue)?[ValueMember] ?? DBNull.Value;
         }
     }
 }
