@@ -165,5 +165,53 @@ namespace FENVOTIX.Tests
             Assert.Equal("Nakit Akış Verileri!R1C1:R5C25", Pivot(wb).PivotCache().SourceData);
             Assert.Single(wb.SlicerCaches.Cast<Excel.SlicerCache>().Single().PivotTables.Cast<Excel.PivotTable>());
         }
+
+        [Fact]
+        public void CashDataItemAddsRepeatsSavesAndExportsMovements()
+        {
+            var app = new Excel.Application();
+            new FENVOTIX.Excel.ExcelAddIn(app);
+            var gallery = new FENVOTIX.Excel.FENVOTIXExcelRibbon().ctlcashflowGallery;
+            // Adds a row on the tab with ctlAdd and types the values into the grid's current row; returns its ID.
+            object Add(Form f, int tab, string grid, params object[] values)
+            {
+                Ui.Find<TabControl>(f, "ctlTabs").SelectedIndex = tab;
+                Ui.Click(f, "ctlAdd");
+                var view = Ui.Find<DataGridView>(f, grid);
+                var row = view.Rows[((BindingSource)view.DataSource).Position];
+                for (int i = 0; i < values.Length; i++)
+                    if (values[i] != null) row.Cells[i].Value = values[i];
+                return ((System.Data.DataRowView)row.DataBoundItem)["ID"];
+            }
+            Ui.Run(() => gallery.PerformClick(gallery.Items.Single(i => (string)i.Tag == "ctlCashData")),
+                f =>
+                {
+                    var bank = Add(f, 0, "ctlMainAccounts", "Banka");
+                    var current = Add(f, 1, "ctlAccounts", "Vadesiz", bank);
+                    var cash = Add(f, 1, "ctlAccounts", "Kasa", bank);
+                    Add(f, 2, "ctlMovements", new DateTime(2026, 3, 5), "Gider", current, "Banka", cash, "Kasa", 1000m);
+                    Ui.Click(f, "ctlRepeat");
+                    Ui.Click(f, "ctlSave");
+                    Ui.Click(f, "ctlExport");
+                    return Ui.Click(f, "ctlClose");
+                },
+                f => Ui.Click(f, "ctlOK"),
+                Ui.Message("devam", DialogResult.Yes));
+
+            var ds = DataLayer.LoadCachflowData();
+            Assert.Equal("Banka", ds.Ana_Hesap.Rows.Cast<CacheflowDs.Ana_HesapRow>().Single().Ad);
+            Assert.Equal(2, ds.Hesap.Count);
+            // The movement and its monthly repeats up to December.
+            var rows = ds.Hareket.Rows.Cast<CacheflowDs.HareketRow>();
+            Assert.Equal(Enumerable.Range(3, 10), rows.Select(r => r.Tarih.Month).OrderBy(m => m));
+            Assert.All(rows, r => Assert.Equal(new object[] { "Banka", "Vadesiz", "Banka", "Kasa", 1000m },
+                new object[] { r.KaynakAnaHesapAd, r.KaynakHesapAd, r.HedefAnaHesapAd, r.HedefHesapAd, r.Tutar }));
+
+            // Exported: a header and one row a movement.
+            var sheet = app.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName];
+            Assert.Equal("Tarih", Cell(sheet, 1, 1));
+            Assert.Equal("Vadesiz", Cell(sheet, 11, 3));
+            Assert.Null(Cell(sheet, 12, 3));
+        }
     }
 }
