@@ -86,26 +86,14 @@ namespace FENVOTIX.Tests
             Assert.DoesNotContain("author=", File.ReadAllText(file));
         }
 
-        private static ComboBox NameBox(Control c) => c.Controls.Cast<Control>()
-            .Select(x => x is ComboBox b && b.DropDownStyle == ComboBoxStyle.DropDown ? b : NameBox(x)).FirstOrDefault(b => b != null);
-
-        // Clicks after the answer returns, so the dialog the click opens gets the next answer.
-        private static bool Later(Form f, string button) => f.BeginInvoke((Action)(() => Ui.Click(f, button))) != null;
-
         [Fact]
         public void ExcelProtectionSavesTheWorkbookUnderTheKeyFilesPassword()
         {
             string key = Path.Combine(dir, "anahtar.key"), file = Path.Combine(dir, "Gizli.xlsx");
             excel.Workbooks.Add().SaveAs(Filename: file);
             Ui.Run(() => Pick(xlRibbon.ctlSecureDocumentBtn, "ctlSecureDocument"),
-                f => { Ui.Set(f, "ctlPassword", "Usb-Sifre-1"); Ui.Set(f, "ctlPasswordAgain", "Usb-Sifre-1"); return Later(f, "ctlSelectKeyFile"); },
-                f => // Mono's file dialog: the name goes into its file name box.
-                {
-                    NameBox(f).Text = key;
-                    ((Button)f.AcceptButton).PerformClick();
-                    return true;
-                },
-                f => Later(f, "ctlOk"), Ui.Message("Dokümanı kaydetmek istiyor musunuz", DialogResult.Yes));
+                f => { Ui.Set(f, "ctlPassword", "Usb-Sifre-1"); Ui.Set(f, "ctlPasswordAgain", "Usb-Sifre-1"); return Ui.Click(f, "ctlSelectKeyFile"); },
+                f => Ui.PickFile(f, key), f => Ui.Click(f, "ctlOk"), Ui.Message("Dokümanı kaydetmek istiyor musunuz", DialogResult.Yes));
             string password = excel.ActiveWorkbook.Password;
             Assert.Equal(16, password.Length);
             Assert.True(File.Exists(key));

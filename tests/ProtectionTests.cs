@@ -24,19 +24,9 @@ namespace FENVOTIX.Tests
             ribbon = new FENVOTIXRibbonWord();
         }
 
-        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        private static Func<Form, bool> File(string file) => f => Ui.PickFile(f, file);
 
-        // Mono's file dialog: types the name into its file name box and accepts.
-        private static Func<Form, bool> File(string file) => f =>
-        {
-            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            ((Button)f.AcceptButton).PerformClick();
-            return true;
-        };
-
-        // Clicks after the answer returns, so the dialog the click opens gets the next answer.
-        private static Func<Form, bool> Later(string form, string button) => f =>
-            f.Name == form && f.BeginInvoke((Action)(() => Ui.Click(f, button))) != null;
+        private static Func<Form, bool> Click(string button) => f => Ui.Click(f, button);
 
         private static Func<Form, bool> Passwords(string password, string again) => f =>
         {
@@ -45,10 +35,17 @@ namespace FENVOTIX.Tests
             return true;
         };
 
+        // With a wrong password the form shows its message, then its click rethrows the decryption error.
+        private static bool Go(Form f)
+        {
+            try { Ui.Click(f, "ctlGo"); } catch (CryptographicException) { }
+            return true;
+        }
+
         private void Open(string key, string doc, string password, params Func<Form, bool>[] after) =>
             Ui.Run(() => ribbon.ctlSecureDocumentBtn.PerformButtonClick(ribbon.ctlSecureDocumentBtn.Buttons.First(b => b.Name == "ctlOpenSecuredDocument")),
-                new Func<Form, bool>[] { f => { Ui.Set(f, "ctlPassword", password); return Later("OpenProtectedDocument", "ctlSelectEncFile")(f); }, File(key),
-                    Later("OpenProtectedDocument", "ctlSelectFile"), File(doc), Later("OpenProtectedDocument", "ctlGo") }.Concat(after).ToArray());
+                new Func<Form, bool>[] { f => { Ui.Set(f, "ctlPassword", password); return Ui.Click(f, "ctlSelectEncFile"); }, File(key),
+                    Click("ctlSelectFile"), File(doc), Go }.Concat(after).ToArray());
 
         // A wrong key still gives valid padding once in ~256 tries, so a refused one is picked.
         private static bool Decrypts(string key, string password)
@@ -65,8 +62,8 @@ namespace FENVOTIX.Tests
             object m = Type.Missing, v = true;
             app.Documents.Add(ref m, ref m, ref m, ref v).SaveAs(FileName: file);
             Ui.Run(() => ribbon.ctlSecureDocumentBtn.PerformClick(ribbon.ctlSecureDocumentBtn.Items.First(i => (string)i.Tag == "ctlSecureDocument")),
-                Passwords("Usb-Sifre-1", "Usb-Sifre-1"), Later("ProtectDocument", "ctlSelectKeyFile"), File(key),
-                Later("ProtectDocument", "ctlOk"), Ui.Message("Dokümanı kaydetmek istiyor musunuz", DialogResult.Yes));
+                Passwords("Usb-Sifre-1", "Usb-Sifre-1"), Click("ctlSelectKeyFile"), File(key),
+                Click("ctlOk"), Ui.Message("Dokümanı kaydetmek istiyor musunuz", DialogResult.Yes));
             string password = app.ActiveDocument.Password;
             Assert.Equal(16, password.Length);
             app.Quit();
@@ -77,7 +74,7 @@ namespace FENVOTIX.Tests
 
             app.Quit();
             string wrong = new[] { "Yanlis-Sifre-1", "Yanlis-Sifre-2", "Yanlis-Sifre-3" }.First(p => !Decrypts(key, p));
-            // OpenProtectedDocument rethrows after its message; the form stays open and is closed.
+            // The form stays open after the message and is closed.
             Open(key, file, wrong, Ui.Message("Belirtilen şifre geçersizdir"), f => f.Name == "OpenProtectedDocument" && Ui.Answer(f, DialogResult.Cancel));
             Assert.Equal(0, app.Documents.Count);
         }
@@ -89,7 +86,7 @@ namespace FENVOTIX.Tests
         {
             string result = "";
             Ui.Run(() => result = ProtectDocument.ExecuteProtectDocument(TemplateType.Excel),
-                Passwords(password, again), Later("ProtectDocument", "ctlOk"), Ui.Message(message), f => Ui.Click(f, "ctlCancel"));
+                Passwords(password, again), Click("ctlOk"), Ui.Message(message), f => Ui.Click(f, "ctlCancel"));
             Assert.Null(result);
         }
     }

@@ -38,15 +38,6 @@ namespace FENVOTIX.Tests
         private void QuickOp(string tag, params Func<Form, bool>[] answers) =>
             Ui.Run(() => ribbon.ctlQucikOps.PerformClick(ribbon.ctlQucikOps.Items.First(i => (string)i.Tag == tag)), answers);
 
-        // Mono's file dialog: its file name box shows FileName.
-        private static bool PickFile(Form f, string shown, string file)
-        {
-            Func<Control, Control[]> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(x => all(x).Concat(new[] { x })).ToArray();
-            all(f).OfType<ComboBox>().First(c => c.Text == shown).Text = file;
-            ((Button)f.AcceptButton).PerformClick();
-            return true;
-        }
 
         [Fact]
         public void ContentControlWrapsTheSelection()
@@ -69,7 +60,7 @@ namespace FENVOTIX.Tests
         {
             Word.Document doc = NewDocument("Teklif");
             string file = Path.Combine(dir, "Teklif.docx");
-            QuickOp("ctlSaveToSp", f => PickFile(f, doc.Name, file));
+            QuickOp("ctlSaveToSp", f => Ui.PickFile(f, file));
             Assert.Equal("Teklif\r", app.Documents.Open(FileName: file).Content.Text);
         }
 
@@ -95,7 +86,7 @@ namespace FENVOTIX.Tests
                 using (var server = SimpleSmtpServer.Start(port))
                 {
                     Ui.Run(() => ribbon.ctlEMail.PerformClick(),
-                        f => PickFile(f, "", book),
+                        f => Ui.PickFile(f, book),
                         f =>
                         {
                             opened.Selection = opened.ActiveSheet.Range["A1:B3"];

@@ -31,8 +31,6 @@ namespace FENVOTIX.Tests
         private void QuickOp(string tag, params Func<Form, bool>[] answers) =>
             Ui.Run(() => ribbon.ctlQucikOps.PerformClick(ribbon.ctlQucikOps.Items.First(i => (string)i.Tag == tag)), answers);
 
-        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
         private static string[] Texts(Word.Document doc) =>
             doc.ContentControls.Cast<Word.ContentControl>().Select(c => c.Range.Text).ToArray();
 
@@ -91,12 +89,7 @@ namespace FENVOTIX.Tests
 
             Word.Document doc = NewDocument();
             // Mono's open dialog: the file name box holds the dialog's FileName.
-            QuickOp("ctlGetFromExcel", f =>
-            {
-                All(f).OfType<ComboBox>().First(c => c.Text == "*.xlsx").Text = file;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            });
+            QuickOp("ctlGetFromExcel", f => Ui.PickFile(f, file));
             Assert.Equal(headers, Texts(doc));
         }
 

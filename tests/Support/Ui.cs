@@ -86,6 +86,17 @@ namespace FENVOTIX.Tests
                 return Answer(f, result);
             };
 
+        /// <summary>Answers Mono's file dialog: the file goes into its name box, then the dialog is accepted.</summary>
+        public static bool PickFile(Form form, string file)
+        {
+            All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            ((Button)form.AcceptButton).PerformClick();
+            return true;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
         public static T Find<T>(Form form, string name) where T : Control =>
             (T)form.Controls.Find(name, true).Single();
 

@@ -288,7 +288,7 @@ namespace IxvaRo.Forms
                     catch (CryptographicException)
                     {
                         Util.ShowError("Belirtilen şifre geçersizdir");
-                        return;
+                        throw;
                     }
                     cs.Close();
                 }
