@@ -29,6 +29,14 @@ namespace FENVOTIX.Tests
             Directory.Delete(root, true);
         }
 
+        // A new analysis opens a temporary copy (x.tmp.xlsm beside the empty x.tmp); the test removes both.
+        private static Excel.Workbook Copy(Excel.Workbook wb)
+        {
+            File.Delete(wb.FullName);
+            File.Delete(Path.ChangeExtension(wb.FullName, null));
+            return wb;
+        }
+
         // Main accounts Banka and Gelirler, accounts Vadesiz (Banka) and Satışlar (Gelirler), and one
         // Gelir movement of 1000 from Satışlar to Vadesiz.
         private static CacheflowDs Data()
@@ -116,7 +124,7 @@ namespace FENVOTIX.Tests
             var saved = DataLayer.LoadCachflowData();
             Assert.Equal(4, saved.Ana_Hesap.Count);
             Assert.Equal(12, saved.Hareket.Rows.Cast<CacheflowDs.HareketRow>().Select(h => h.Tarih.Month).Distinct().Count());
-            Assert.Equal("R1C1:R" + (saved.Hareket.Count * 2 + 1) + "C25", shown.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName].UsedRange
+            Assert.Equal("R1C1:R" + (saved.Hareket.Count * 2 + 1) + "C25", Copy(shown.ActiveWorkbook).Sheets[ExcelExporter.DataSheetName].UsedRange
                 .get_Address(ReferenceStyle: Excel.XlReferenceStyle.xlR1C1));
         }
 
@@ -126,7 +134,7 @@ namespace FENVOTIX.Tests
             var app = new Excel.Application();
             new ExcelExporter(app, ExportType.CacheflowAnalysis).CreateAnalyse(Data().Hareket.DefaultView);
 
-            var wb = app.ActiveWorkbook;
+            var wb = Copy(app.ActiveWorkbook);
             var data = wb.Sheets[ExcelExporter.DataSheetName];
             // Normal row: the source account pays out; mirrored row: the target account takes in, type reversed.
             Assert.Equal(new object[] { "Gelirler", "Satışlar", "Müşteri", "Banka", "Vadesiz", "Banka", "Gelir" },
@@ -150,6 +158,7 @@ namespace FENVOTIX.Tests
             var app = new Excel.Application();
             var ds = Data();
             new ExcelExporter(app, ExportType.CacheflowAnalysis).CreateAnalyse(ds.Hareket.DefaultView);
+            Copy(app.ActiveWorkbook);
             var copy = ds.Hareket.NewHareketRow();
             copy.ItemArray = ds.Hareket[0].ItemArray;
             copy.ID = Guid.NewGuid();

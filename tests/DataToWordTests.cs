@@ -12,11 +12,13 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace FENVOTIX.Tests
 {
-    public class DataToWordTests
+    public class DataToWordTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h5-" + Guid.NewGuid())).FullName;
         private readonly Xl.Application excel = new Xl.Application();
         private readonly Xl.Worksheet sheet;
+
+        public void Dispose() => Directory.Delete(dir, true);
 
         private static readonly object[][] People =
         {

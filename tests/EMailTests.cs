@@ -1,17 +1,29 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using IxvaRo.DataManagement;
 using IxvaRo.Forms;
+using IxvaRo.PreferenceManagement;
 using IxvaRo.TemplateManagement;
 using netDumbster.smtp;
 using Xunit;
 
 namespace FENVOTIX.Tests
 {
-    public class EMailTests
+    public class EMailTests : IDisposable
     {
+        // The form keeps the server, port and sender it sent through; they are put back afterwards.
+        private readonly Dictionary<string, string> old = new[] { "SmtpServer", "SmtpPort", "SmtpSender" }
+            .ToDictionary(k => k, k => PreferenceManager.ReadKey(k, TemplateType.Excel));
+
+        public void Dispose()
+        {
+            foreach (var k in old) PreferenceManager.SaveKeyToTypeRoot(k.Key, k.Value, TemplateType.Excel);
+        }
+
         internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

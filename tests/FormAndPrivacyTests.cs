@@ -10,13 +10,15 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace FENVOTIX.Tests
 {
-    public class FormAndPrivacyTests
+    public class FormAndPrivacyTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t1-" + Guid.NewGuid())).FullName;
         private readonly Xl.Application excel = new Xl.Application();
         private readonly Word.Application word = new Word.Application();
         private readonly FENVOTIXExcelRibbon xlRibbon;
         private readonly FENVOTIXRibbonWord wordRibbon;
+
+        public void Dispose() => Directory.Delete(dir, true);
 
         public FormAndPrivacyTests()
         {

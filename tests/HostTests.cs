@@ -27,7 +27,7 @@ namespace FENVOTIX.Tests
         [InlineData("word")]
         public void StartUpOffersANewerVersionOnlyWhenAutomaticUpdateIsOn(string kind)
         {
-            File.WriteAllText(Path.Combine(dir, "version.txt"), "9.0.0");
+            File.WriteAllText(Path.Combine(dir, "version.txt"), "9.0.1\n");
             PreferenceManager.SaveKey("UpdatePath", dir);
 
             PreferenceManager.SaveKey("CheckUpdates", "False");
@@ -35,7 +35,7 @@ namespace FENVOTIX.Tests
 
             PreferenceManager.SaveKey("CheckUpdates", "True");
             HostWindow host = null;
-            Ui.Run(() => host = HostWindow.Start(kind), Ui.Message("9.0.0", DialogResult.No));
+            Ui.Run(() => host = HostWindow.Start(kind), Ui.Message("Yeni sürüm mevcut (9.0.1.0", DialogResult.No));
             using (host)
             {
                 Assert.Contains(host.Controls.OfType<Label>(), l => l.Text == "Kurumsal Ofis Paketi");

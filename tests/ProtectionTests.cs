@@ -12,11 +12,13 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace FENVOTIX.Tests
 {
-    public class ProtectionTests
+    public class ProtectionTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h5-" + Guid.NewGuid())).FullName;
         private readonly Word.Application app = new Word.Application();
         private readonly FENVOTIXRibbonWord ribbon;
+
+        public void Dispose() => Directory.Delete(dir, true);
 
         public ProtectionTests()
         {

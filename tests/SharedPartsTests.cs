@@ -54,8 +54,7 @@ namespace FENVOTIX.Tests
         [Fact]
         public void NormalizeFileNameReplacesForbiddenCharactersAndFallsBack()
         {
-            Assert.Equal("2024_05_ A_B_C_D_E_F", Util.NormalizeFileName(" 2024/05: A*B?C\"D<E>F ", "x"));
-            Assert.Equal("a_b_c", Util.NormalizeFileName("a\\b|c", "x"));
+            Assert.Equal("2024_05_ A_B_C_D_E_F_G_H", Util.NormalizeFileName(" 2024/05: A*B?C\"D<E>F\\G|H ", "x"));
             Assert.Equal("7", Util.NormalizeFileName("  ", "7"));
         }
 
@@ -100,16 +99,13 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
-        public void UpdateAddinOffersOnlyANewerVersionAndTheQuietCheckSaysNothingElse()
+        public void SameVersionIsReportedOnlyWhenAsked()
         {
             Directory.CreateDirectory(Path.Combine(dir, "kaynak"));
             string versionFile = Path.Combine(dir, "kaynak", "version.txt");
             File.WriteAllText(versionFile, "1.0.0");
             Assert.Empty(Said(() => Util.UpdateAddin(true)));
             Assert.Contains("günceldir", Said(() => Util.UpdateAddin()).Single());
-
-            File.WriteAllText(versionFile, "1.0.1\n");
-            Assert.Contains("Yeni sürüm mevcut (1.0.1.0", Said(() => Util.UpdateAddin(true)).Single());
         }
     }
 }

@@ -10,11 +10,13 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace FENVOTIX.Tests
 {
-    public class WordToolsTests
+    public class WordToolsTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid())).FullName;
         private readonly Word.Application app = new Word.Application();
         private readonly FENVOTIXRibbonWord ribbon;
+
+        public void Dispose() => Directory.Delete(dir, true);
 
         public WordToolsTests()
         {

@@ -10,7 +10,6 @@ namespace FENVOTIX.Excel
         public ExcelAddIn(Microsoft.Office.Interop.Excel.Application application)
         {
             Application = application;
-            Ribbons = new ThisRibbonCollection();
             Globals.ExcelAddIn = this;
             this.Startup += new EventHandler(ExcelAddIn_Startup);
         }

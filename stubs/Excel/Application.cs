@@ -1,6 +1,5 @@
 // Stand-in for Office: Excel's Application, its Workbooks and built-in dialogs, held in memory.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -56,25 +55,12 @@ namespace Microsoft.Office.Interop.Excel
     {
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
         private readonly Application app;
         internal Workbooks(Application app) { this.app = app; }
 
         public int Count => app.books.Count;
-
-        public Workbook this[object Index]
-        {
-            get
-            {
-                var wb = Index is string s
-                    ? app.books.FirstOrDefault(b => string.Equals(b.Name, s, StringComparison.OrdinalIgnoreCase))
-                    : app.books.ElementAtOrDefault(Convert.ToInt32(Index) - 1);
-                return wb ?? throw Application.Error("Geçersiz dizin.", 0x8002000B);
-            }
-        }
-
-        public IEnumerator GetEnumerator() => app.books.ToList().GetEnumerator();
 
         /// <summary>A new workbook with one sheet, or, given a template file, an unsaved copy of its sheets.</summary>
         public Workbook Add(object Template = null)
@@ -88,7 +74,7 @@ namespace Microsoft.Office.Interop.Excel
             else
             {
                 wb = new Workbook(app);
-                wb.AddSheet(0).wb.Saved = true;
+                wb.AddSheet(0);
             }
             app.books.Add(wb);
             wb.Activate();

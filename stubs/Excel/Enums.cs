@@ -4,6 +4,6 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlCellType { xlCellTypeVisible = 12 }
     public enum XlReferenceStyle { xlR1C1 = -4150, xlA1 = 1 }
     public enum XlPivotTableSourceType { xlDatabase = 1 }
-    public enum XlRemoveDocInfoType { xlRDIRemovePersonalInformation = 4, xlRDIDocumentProperties = 8, xlRDIAll = 99 }
+    public enum XlRemoveDocInfoType { xlRDIAll = 99 }
     public enum XlBuiltInDialog { xlDialogOpen = 1 }
 }

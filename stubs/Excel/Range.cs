@@ -1,7 +1,6 @@
-// Stand-in for Office: Excel's Range (one or more rectangular areas of a sheet) and its Areas,
+// Stand-in for Office: Excel's Range (one or more rectangular areas of a sheet),
 // with Excel's addresses (A1 and R1C1), values, formulas, formats and visible-cell areas.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -21,8 +20,6 @@ namespace Microsoft.Office.Interop.Excel
         private IEnumerable<(int r, int c)> Each() =>
             from a in areas from r in Enumerable.Range(a[0], a[2] - a[0] + 1) from c in Enumerable.Range(a[1], a[3] - a[1] + 1) select (r, c);
 
-        public Worksheet Worksheet => ws;
-        public Application Application => ws.wb.app;
         public int Row => A[0];
         public int Column => A[1];
         public Range Cells => new Range(ws, areas);
@@ -31,7 +28,6 @@ namespace Microsoft.Office.Interop.Excel
         public Range EntireRow => new Range(ws, areas.Select(a => new[] { a[0], 1, a[2], Worksheet.MaxC }).ToList());
         public int Count => kind == 1 ? A[2] - A[0] + 1 : kind == 2 ? A[3] - A[1] + 1
             : (int)areas.Sum(a => (long)(a[2] - a[0] + 1) * (a[3] - a[1] + 1));
-        public Areas Areas => new Areas(this);
 
         /// <summary>[row, col] relative to the top-left cell; ["A1"], ["A1:C5"], [cell1, cell2] as Excel's Range.</summary>
         public Range this[object RowIndex, object ColumnIndex = null]
@@ -106,16 +102,14 @@ namespace Microsoft.Office.Interop.Excel
 
         public string Text => Worksheet.Text(ws.Get(A[0], A[1]));
 
-        /// <summary>The formula text of a formula cell (kept, never evaluated), else the constant as text.</summary>
+        /// <summary>A formula is kept, never evaluated.</summary>
         public string Formula
         {
-            get { var c = ws.Get(A[0], A[1]); return c == null ? "" : c.F ?? Convert.ToString(c.V, System.Globalization.CultureInfo.InvariantCulture); }
             set { foreach (var (r, c) in Each()) ws.SetValue(r, c, value); }
         }
 
         public string NumberFormat
         {
-            get => ws.Get(A[0], A[1])?.Fmt ?? "General";
             set { foreach (var (r, c) in Each()) ws.Set(r, c, cell => cell.Fmt = value == "General" ? null : value); }
         }
 
@@ -132,7 +126,6 @@ namespace Microsoft.Office.Interop.Excel
                 int r = (int)(key >> 16), c = (int)(key & 0xFFFF);
                 if (areas.Any(a => r >= a[0] && r <= a[2] && c >= a[1] && c <= a[3])) ws.cells.Remove(key);
             }
-            ws.wb.Saved = false;
             return true;
         }
 
@@ -144,7 +137,6 @@ namespace Microsoft.Office.Interop.Excel
             {
                 foreach (var a in areas)
                     for (int r = a[0]; r <= a[2]; r++) { if (value) ws.hidden.Add(r); else ws.hidden.Remove(r); }
-                ws.wb.Saved = false;
             }
         }
 
@@ -168,8 +160,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>Excel's address text: "$A$1:$C$5" / "R2C1:R6C3", areas joined with ",", whole rows "R2:R5", whole columns "C1:C3".</summary>
-        public string get_Address(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1,
-            object External = null, object RelativeTo = null)
+        public string get_Address(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1)
         {
             bool r1c1 = ReferenceStyle == XlReferenceStyle.xlR1C1;
             string ra = !r1c1 && (!Application.Given(RowAbsolute) || Convert.ToBoolean(RowAbsolute)) ? "$" : "";
@@ -177,22 +168,12 @@ namespace Microsoft.Office.Interop.Excel
             Func<int, string> row = r => r1c1 ? "R" + r : ra + r;
             Func<int, string> col = c => r1c1 ? "C" + c : ca + ColName(c);
             Func<int, int, string> cell = (r, c) => r1c1 ? row(r) + col(c) : col(c) + row(r);
-            string s = string.Join(",", areas.Select(a =>
+            return string.Join(",", areas.Select(a =>
             {
                 if (a[1] == 1 && a[3] == Worksheet.MaxC) return a[0] == a[2] && r1c1 ? row(a[0]) : row(a[0]) + ":" + row(a[2]);
                 if (a[0] == 1 && a[2] == Worksheet.MaxR) return a[1] == a[3] && r1c1 ? col(a[1]) : col(a[1]) + ":" + col(a[3]);
                 return a[0] == a[2] && a[1] == a[3] ? cell(a[0], a[1]) : cell(a[0], a[1]) + ":" + cell(a[2], a[3]);
             }));
-            return Application.Given(External) && Convert.ToBoolean(External) ? "[" + ws.wb.Name + "]" + ws.Name + "!" + s : s;
         }
-    }
-
-    public class Areas : IEnumerable
-    {
-        private readonly Range range;
-        internal Areas(Range range) { this.range = range; }
-        public int Count => range.areas.Count;
-        public Range this[int Index] => new Range(range.ws, new List<int[]> { range.areas[Index - 1] });
-        public IEnumerator GetEnumerator() => range.areas.Select(a => new Range(range.ws, new List<int[]> { a })).GetEnumerator();
     }
 }

@@ -34,10 +34,8 @@ namespace Microsoft.Office.Interop.Excel
         public Worksheet ActiveSheet => active;
         public string Name { get; private set; }
         public string FullName { get; private set; }
-        public string Path { get; private set; }
         /// <summary>The password needed to open the saved file; empty for none.</summary>
         public string Password { get; set; } = "";
-        public bool Saved { get; set; } = true;
         /// <summary>Stand-in field for personal information: the user's name at creation.</summary>
         public string Author { get; set; }
         public SlicerCaches SlicerCaches => new SlicerCaches(this);
@@ -45,20 +43,12 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Activate() => app.active = this;
 
-        public void RemoveDocumentInformation(XlRemoveDocInfoType RemoveDocInfoType)
-        {
-            if (RemoveDocInfoType == XlRemoveDocInfoType.xlRDIAll || RemoveDocInfoType == XlRemoveDocInfoType.xlRDIDocumentProperties
-                || RemoveDocInfoType == XlRemoveDocInfoType.xlRDIRemovePersonalInformation)
-            {
-                Author = "";
-                Saved = false;
-            }
-        }
+        public void RemoveDocumentInformation(XlRemoveDocInfoType RemoveDocInfoType) => Author = "";
 
-        /// <summary>A never saved workbook goes, as in Excel, into the documents folder.</summary>
+        /// <summary>A never saved workbook (its FullName is its Name) goes, as in Excel, into the documents folder.</summary>
         public void Save()
         {
-            Write(string.IsNullOrEmpty(Path)
+            Write(FullName == Name
                 ? System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Name + ".xlsx")
                 : FullName);
         }
@@ -76,23 +66,14 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
-            if (Application.Given(SaveChanges) && (bool)SaveChanges) SaveAs(Filename);
             app.books.Remove(this);
             if (app.active == this) app.active = app.books.LastOrDefault();
-        }
-
-        /// <summary>Prints every sheet into the stand-in's print folder.</summary>
-        public void PrintOut(object From = null, object To = null, object Copies = null, object Preview = null, object ActivePrinter = null,
-            object PrintToFile = null, object Collate = null, object PrToFileName = null, object IgnorePrintAreas = null)
-        {
-            foreach (var s in sheets) s.PrintOut();
         }
 
         internal void SetFile(string file, string name)
         {
             FullName = file ?? name;
             Name = file == null ? name : System.IO.Path.GetFileName(file);
-            Path = file == null ? "" : System.IO.Path.GetDirectoryName(file);
         }
 
         internal Worksheet AddSheet(int index)
@@ -102,7 +83,6 @@ namespace Microsoft.Office.Interop.Excel
             var ws = new Worksheet(this, name);
             sheets.Insert(index, ws);
             active = ws;
-            Saved = false;
             return ws;
         }
 
@@ -121,18 +101,17 @@ namespace Microsoft.Office.Interop.Excel
                 string.IsNullOrEmpty(Author) ? null : new XAttribute("author", Author),
                 string.IsNullOrEmpty(Password) ? null : new XAttribute("password", Hash(Password)),
                 new XAttribute("active", sheets.IndexOf(active) + 1),
-                caches.Select(c => new XElement("cache", new XAttribute("source", c.SourceData ?? ""), new XAttribute("type", (int)c.SourceType),
+                caches.Select(c => new XElement("cache", new XAttribute("source", c.SourceData ?? ""),
                     new XAttribute("refreshOnOpen", c.RefreshOnFileOpen), new XAttribute("records", c.RecordCount))),
                 sheets.Select(s => new XElement("sheet", new XAttribute("name", s.Name),
                     s.hidden.Count == 0 ? null : new XAttribute("hidden", string.Join(" ", s.hidden.OrderBy(h => h))),
                     s.cells.OrderBy(kv => kv.Key).Select(kv => CellXml(kv.Key, kv.Value)),
                     s.pivots.Select(p => new XElement("pivot", new XAttribute("name", p.Name), new XAttribute("cache", p.CacheIndex),
-                        new XAttribute("saveData", p.SaveData), new XAttribute("source", p.SourceData ?? ""), new XAttribute("rows", p.SourceRowCount))))),
-                slicers.Select(sc => new XElement("slicer", new XAttribute("name", sc.Name), new XAttribute("field", sc.SourceField ?? ""),
+                        new XAttribute("saveData", p.SaveData), new XAttribute("rows", p.SourceRowCount))))),
+                slicers.Select(sc => new XElement("slicer", new XAttribute("name", sc.Name),
                     sc.pivots.Select(p => new XElement("pt", new XAttribute("sheet", p.ws.Name), new XAttribute("name", p.Name))))));
             new XDocument(x).Save(file);
             SetFile(file, null);
-            Saved = true;
         }
 
         private static XElement CellXml(long key, Worksheet.Cell c)
@@ -160,7 +139,7 @@ namespace Microsoft.Office.Interop.Excel
 
             var wb = new Workbook(app, file) { Author = (string)x.Attribute("author") ?? "", Password = hash == null ? "" : password };
             foreach (var c in x.Elements("cache"))
-                wb.caches.Add(new PivotCache(wb, (XlPivotTableSourceType)(int)c.Attribute("type"), (string)c.Attribute("source"))
+                wb.caches.Add(new PivotCache(wb, (string)c.Attribute("source"))
                 { RefreshOnFileOpen = (bool)c.Attribute("refreshOnOpen"), RecordCount = (int)c.Attribute("records") });
             foreach (var s in x.Elements("sheet"))
             {
@@ -179,11 +158,11 @@ namespace Microsoft.Office.Interop.Excel
                 }
                 foreach (var p in s.Elements("pivot"))
                     ws.pivots.Add(new PivotTable(ws, wb.caches[(int)p.Attribute("cache") - 1], (string)p.Attribute("name"))
-                    { SaveData = (bool)p.Attribute("saveData"), SourceData = (string)p.Attribute("source"), SourceRowCount = (int)p.Attribute("rows") });
+                    { SaveData = (bool)p.Attribute("saveData"), SourceRowCount = (int)p.Attribute("rows") });
             }
             foreach (var sc in x.Elements("slicer"))
             {
-                var slicer = new SlicerCache(wb, (string)sc.Attribute("name"), (string)sc.Attribute("field"));
+                var slicer = new SlicerCache((string)sc.Attribute("name"));
                 foreach (var p in sc.Elements("pt"))
                     slicer.pivots.Add(wb.Find((string)p.Attribute("sheet")).pivots.First(pt => pt.Name == (string)p.Attribute("name")));
                 wb.slicers.Add(slicer);
@@ -194,7 +173,6 @@ namespace Microsoft.Office.Interop.Excel
             {
                 try { c.Refresh(); } catch (System.Runtime.InteropServices.COMException) { }
             }
-            wb.Saved = true;
             return wb;
         }
     }
@@ -204,19 +182,12 @@ namespace Microsoft.Office.Interop.Excel
         private readonly Workbook wb;
         internal Sheets(Workbook wb) { this.wb = wb; }
 
-        public int Count => wb.sheets.Count;
-
-        /// <summary>By 1-based position or by name; a missing one throws, as Excel's does.</summary>
-        public Worksheet this[object Index] => Index is string s ? wb.Find(s)
-            : wb.sheets.ElementAtOrDefault(Convert.ToInt32(Index) - 1) ?? throw Application.Error("Geçersiz dizin.", 0x8002000B);
+        /// <summary>By name; a missing one throws, as Excel's does.</summary>
+        public Worksheet this[object Index] => wb.Find((string)Index);
 
         public IEnumerator GetEnumerator() => wb.sheets.ToList().GetEnumerator();
 
-        /// <summary>Adds a sheet before the active one (or before/after the one given) and activates it.</summary>
-        public object Add(object Before = null, object After = null, object Count = null, object Type = null)
-        {
-            int at = Before is Worksheet b ? wb.sheets.IndexOf(b) : After is Worksheet a ? wb.sheets.IndexOf(a) + 1 : Math.Max(0, wb.sheets.IndexOf(wb.active));
-            return wb.AddSheet(at);
-        }
+        /// <summary>Adds a sheet before the active one and activates it.</summary>
+        public object Add() => wb.AddSheet(Math.Max(0, wb.sheets.IndexOf(wb.active)));
     }
 }

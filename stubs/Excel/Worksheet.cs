@@ -2,10 +2,8 @@
 // formats) and hidden rows, held in memory.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -20,17 +18,12 @@ namespace Microsoft.Office.Interop.Excel
         internal readonly HashSet<int> hidden = new HashSet<int>();
         internal readonly List<PivotTable> pivots = new List<PivotTable>();
         internal Range selection;
-        private string name;
-        private static int printCounter;
 
-        internal Worksheet(Workbook wb, string name) { this.wb = wb; this.name = name; }
+        internal Worksheet(Workbook wb, string name) { this.wb = wb; Name = name; }
 
-        public string Name { get => name; set { name = value; wb.Saved = false; } }
-        public Application Application => wb.app;
+        public string Name { get; set; }
         public Range Cells => new Range(this, 1, 1, MaxR, MaxC);
         public Range Range => Cells;
-        public Range Rows => Cells.Rows;
-        public Range Columns => Cells.Columns;
         /// <summary>True while any row is hidden.</summary>
         public bool FilterMode => hidden.Count > 0;
         internal Range Selection => selection ?? (selection = new Range(this, 1, 1, 1, 1));
@@ -55,25 +48,6 @@ namespace Microsoft.Office.Interop.Excel
             wb.Activate();
         }
 
-        /// <summary>Writes the sheet's visible rows, as displayed, into the stand-in's print folder.</summary>
-        public void PrintOut(object From = null, object To = null, object Copies = null, object Preview = null, object ActivePrinter = null,
-            object PrintToFile = null, object Collate = null, object PrToFileName = null, object IgnorePrintAreas = null)
-        {
-            string dir = Environment.GetEnvironmentVariable("OFFICE_PRINT_DIR");
-            if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Path.GetTempPath(), "OfficePrint");
-            Directory.CreateDirectory(dir);
-            var u = UsedRange.areas[0];
-            var sb = new StringBuilder();
-            for (int r = u[0]; r <= u[2]; r++)
-            {
-                if (hidden.Contains(r)) continue;
-                sb.AppendLine(string.Join("\t", Enumerable.Range(u[1], u[3] - u[1] + 1).Select(c => Text(Get(r, c)))));
-            }
-            string file = string.Format("{0}_{1}_{2:yyyyMMddHHmmss}_{3}.txt", Path.GetFileNameWithoutExtension(wb.Name), name, DateTime.Now,
-                System.Threading.Interlocked.Increment(ref printCounter));
-            File.WriteAllText(Path.Combine(dir, string.Join("_", file.Split(Path.GetInvalidFileNameChars()))), sb.ToString(), Encoding.UTF8);
-        }
-
         internal Cell Get(int r, int c)
         {
             cells.TryGetValue(((long)r << 16) | (uint)c, out var cell);
@@ -86,7 +60,6 @@ namespace Microsoft.Office.Interop.Excel
             if (!cells.TryGetValue(key, out var cell)) cell = new Cell();
             change(cell);
             if (cell.V == null && cell.F == null && cell.Fmt == null) cells.Remove(key); else cells[key] = cell;
-            wb.Saved = false;
         }
 
         /// <summary>A string starting with "=" becomes a formula; numbers are kept as double.</summary>

@@ -98,7 +98,6 @@ namespace OfficeHost
             foreach (OfficeRibbon ribbon in ribbons) Run(ribbon.OnLoad);
             Excel.Application.ApplicationShown += ApplicationShown;
             Word.Application.ApplicationShown += ApplicationShown;
-            FormClosed += (s, e) => AddIn.OnShutdown();
         }
 
         protected override void Dispose(bool disposing)
@@ -163,15 +162,6 @@ namespace OfficeHost
             RibbonGallery owner = controls.OfType<RibbonGallery>().FirstOrDefault(g => g.Buttons.Contains(control));
             if (owner != null) Run(() => owner.PerformButtonClick((RibbonButton)control));
             else Run(((RibbonButton)control).PerformClick);
-        }
-
-        // Opens the named gallery and picks the item whose Tag or Label is given, as a user does.
-        public void PickItem(string galleryName, string tagOrLabel)
-        {
-            var gallery = (RibbonGallery)controls.Single(c => c.Name == galleryName);
-            Run(gallery.OnItemsLoading);
-            RibbonDropDownItem item = gallery.Items.First(i => Equals(i.Tag, tagOrLabel) || i.Label == tagOrLabel);
-            Run(() => gallery.PerformClick(item));
         }
 
         // A ribbon action runs on the user's selection; its failure is shown, and the view refreshes after it.

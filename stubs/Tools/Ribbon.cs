@@ -17,7 +17,6 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public string Name { get; set; }
         public string Label { get; set; }
-        public object Tag { get; set; }
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
         public void PerformLayout() { }
@@ -51,8 +50,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public Image Image { get; set; }
         public bool ShowImage { get; set; }
         public Microsoft.Office.Core.RibbonControlSize ControlSize { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
     }
 
     public class RibbonDialogLauncher : RibbonControl { }

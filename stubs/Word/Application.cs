@@ -1,6 +1,5 @@
 // Stand-in for Office's Word: the Application, its documents, templates and the Save As dialog.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -67,16 +66,13 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    public class Documents : IEnumerable<Document>
+    public class Documents
     {
         private readonly Application app;
         internal readonly List<Document> List = new List<Document>();
         internal Documents(Application app) { this.app = app; }
 
         public int Count => List.Count;
-        public Document this[object Index] => Index is string s
-            ? List.First(d => d.Name == s || d.FullName == s)
-            : List[Convert.ToInt32(Index) - 1];
 
         // A new document holding a copy of the template's content, attached to that template.
         public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
@@ -107,9 +103,6 @@ namespace Microsoft.Office.Interop.Word
             app.Active = d;
             return d;
         }
-
-        public IEnumerator<Document> GetEnumerator() => List.ToList().GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Template
@@ -119,8 +112,6 @@ namespace Microsoft.Office.Interop.Word
 
         internal Template(string fullName) { FullName = fullName; }
         public string FullName { get; }
-        public string Name => FullName.Substring(Document.Sep(FullName) + 1);
-        public string Path => FullName.Substring(0, Math.Max(0, Document.Sep(FullName)));
     }
 
     public class Dialogs

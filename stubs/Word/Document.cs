@@ -33,7 +33,7 @@ namespace Microsoft.Office.Interop.Word
         // Stand-in field for the personal information Word keeps: the author, saved with the file.
         public string Author = Environment.UserName;
         public string Password { get; set; }
-        public bool Saved { get; set; } = true;
+        internal bool Saved = true;
         private Template template = Template.Normal;
         public object AttachedTemplate { get => template; set => template = value as Template ?? new Template(value.ToString()); }
 
@@ -46,7 +46,6 @@ namespace Microsoft.Office.Interop.Word
         public Range Range(object Start = null, object End = null) =>
             new Range(this, Given(Start) ? Convert.ToInt32(Start) : 0, Given(End) ? Convert.ToInt32(End) : Text.Length);
         public ContentControls ContentControls => new ContentControls(this, null);
-        public InlineShapes InlineShapes => new InlineShapes(this, null);
 
         internal static bool Given(object o) => o != null && !(o is System.Reflection.Missing);
         private static bool Yes(object o) => Given(o) && (o is bool b ? b : Convert.ToInt32(o) != 0);
@@ -125,7 +124,7 @@ namespace Microsoft.Office.Interop.Word
             var sb = new StringBuilder(Text.Replace("\a", "").Replace("\r", Environment.NewLine));
             foreach (var c in ContentControls) sb.AppendLine("Content control " + c.Title + ": " + c.Range.Text);
             int i = 0;
-            foreach (var p in InlineShapes) sb.AppendLine("Picture " + ++i + ": " + p.Width + " x " + p.Height + " pt, " + p.Data.Length + " bytes");
+            foreach (var p in Shapes.OrderBy(s => s.Range.Start)) sb.AppendLine("Picture " + ++i + ": " + p.Width + " x " + p.Height + " pt, " + p.Data.Length + " bytes");
             string file = System.IO.Path.GetFileNameWithoutExtension(Name) + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + "-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt";
             File.WriteAllText(System.IO.Path.Combine(dir, file), sb.ToString());
         }

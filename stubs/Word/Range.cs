@@ -29,8 +29,8 @@ namespace Microsoft.Office.Interop.Word
 
         private int Clamp(int p) => Math.Max(0, Math.Min(p, Doc.Text.Length));
 
-        public int Start { get => start; set => Set(value, Math.Max(value, end)); }
-        public int End { get => end; set => Set(Math.Min(start, value), value); }
+        public int Start => start;
+        public int End => end;
 
         public string Text
         {
@@ -51,8 +51,6 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public void InsertParagraphAfter() => InsertAfter("\r");
-
-        public void Select() => Doc.Sel.R.Set(start, end);
     }
 
     public class Find
@@ -87,10 +85,8 @@ namespace Microsoft.Office.Interop.Word
         internal readonly Range R;
         internal Selection(Document doc) { R = new Range(doc, 0, 0); }
 
-        public string Text { get => R.Text; set => R.Text = value; }
+        public string Text => R.Text;
         public Range Range => new Range(R.Doc, R.Start, R.End);
-        public int Start { get => R.Start; set => R.Start = value; }
-        public int End { get => R.End; set => R.End = value; }
         public void SetRange(int Start, int End) => R.Set(Start, End);
 
         public void TypeText(string Text)
@@ -131,23 +127,15 @@ namespace Microsoft.Office.Interop.Word
     {
         internal ContentControl(Document doc, WdContentControlType type, int start, int end)
         {
-            Doc = doc;
             Type = type;
             Range = new Range(doc, start, end);
         }
 
-        internal readonly Document Doc;
         public string Title { get; set; } = "";
         public string Tag { get; set; } = "";
-        public WdContentControlType Type { get; set; }
+        public WdContentControlType Type { get; }
         // The control's inner text; setting its Text refills the control.
         public Range Range { get; }
-
-        public void Delete(bool DeleteContents = false)
-        {
-            Doc.Controls.Remove(this);
-            if (DeleteContents) Range.Text = "";
-        }
     }
 
     public class ContentControls : IEnumerable<ContentControl>
@@ -160,7 +148,6 @@ namespace Microsoft.Office.Interop.Word
             .Where(c => within == null || c.Range.Start >= within.Start && c.Range.End <= within.End)
             .OrderBy(c => c.Range.Start).ToList();
 
-        public int Count => Items.Count;
         public ContentControl this[object Index] => Items[Convert.ToInt32(Index) - 1];
 
         // A missing Range means this collection's range (the selection for the document's collection).
@@ -186,24 +173,16 @@ namespace Microsoft.Office.Interop.Word
         public float Height { get; set; }
     }
 
-    public class InlineShapes : IEnumerable<InlineShape>
+    public class InlineShapes
     {
         private readonly Document doc;
-        private readonly Range within;
-        internal InlineShapes(Document doc, Range within) { this.doc = doc; this.within = within; }
+        private readonly Range at;
+        internal InlineShapes(Document doc, Range at) { this.doc = doc; this.at = at; }
 
-        private List<InlineShape> Items => doc.Shapes
-            .Where(s => within == null || s.Range.Start >= within.Start && s.Range.End <= within.End)
-            .OrderBy(s => s.Range.Start).ToList();
-
-        public int Count => Items.Count;
-        public InlineShape this[int Index] => Items[Index - 1];
-
-        // The picture replaces the range (this collection's range, or the selection when none is given).
-        public InlineShape AddPicture(string FileName, object LinkToFile = null, object SaveWithDocument = null, object Range = null)
+        // The picture replaces this collection's range.
+        public InlineShape AddPicture(string FileName)
         {
             byte[] data = File.ReadAllBytes(FileName);
-            Range at = Range as Range ?? within ?? doc.Sel.Range;
             int p = at.Start;
             doc.Edit(p, at.End, "/", at);
             return doc.AddShape(p, data);
@@ -214,8 +193,5 @@ namespace Microsoft.Office.Interop.Word
             using (var img = Image.FromStream(new MemoryStream(data)))
                 return new SizeF(img.Width * 0.75f, img.Height * 0.75f);
         }
-
-        public IEnumerator<InlineShape> GetEnumerator() => Items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

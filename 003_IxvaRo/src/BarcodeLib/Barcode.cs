@@ -19,14 +19,6 @@ namespace BarcodeLib
         /// </summary>
         private const int QuietZone = 10;
 
-        private IBarcode ibarcode = new Blank();
-
-        public TYPE EncodedType { get; private set; }
-        public string RawData { get; private set; }
-        /// <summary>
-        /// The encoded modules, '1' a bar module and '0' a space module.
-        /// </summary>
-        public string EncodedValue { get { return ibarcode.Encoded_Value; } }
         /// <summary>
         /// Draws the raw text under the bars, inside the image's height.
         /// </summary>
@@ -38,8 +30,7 @@ namespace BarcodeLib
         /// </summary>
         public Image Encode(TYPE type, string data, int width, int height)
         {
-            EncodedType = type;
-            RawData = data;
+            IBarcode ibarcode;
             switch (type)
             {
                 case TYPE.CODE128: ibarcode = new Code128(data); break;

@@ -63,12 +63,6 @@ namespace IxvaRo.Forms
 
         private void ctlPreview_Click(object sender, EventArgs e)
         {
-            if (ctlBarcodeColumn.SelectedItem == null)
-            {
-                Util.ShowError("Barkod alanını seçiniz");
-                return;
-            }
-
             List<string> texts = new List<string>();
             for (int row = 0; row < data.Count; row++)
             {

@@ -93,7 +93,6 @@ namespace IxvaRo.Cacheflow
         {
             internal Ana_HesapRow(DataRowBuilder rb) : base(rb) { }
 
-            public Guid ID { get => (Guid)this["ID"]; set => this["ID"] = value; }
             public string Ad { get => Text(this, "Ad"); set => this["Ad"] = value; }
         }
 
@@ -101,9 +100,7 @@ namespace IxvaRo.Cacheflow
         {
             internal HesapRow(DataRowBuilder rb) : base(rb) { }
 
-            public Guid ID { get => (Guid)this["ID"]; set => this["ID"] = value; }
             public string Ad { get => Text(this, "Ad"); set => this["Ad"] = value; }
-            public Guid Ana_HesapID { get => (Guid)this["Ana_HesapID"]; set => this["Ana_HesapID"] = value; }
 
             public Ana_HesapRow Ana_HesapRow => (Ana_HesapRow)GetParentRow("FK_Ana_Hesap_Hesap");
         }
