@@ -23,7 +23,7 @@ namespace FENVOTIX.Tests
         private static readonly object[][] People =
         {
             new object[] { "Ad", "Şehir", "Tutar" }, new object[] { "Ali", "Ankara", 10.0 }, new object[] { "Ayşe", "İzmir", 20.0 },
-            new object[] { "Can", "Bursa", 30.0 }, new object[] { "Ece", "Van", 40.0 }, new object[] { "Nur", "Muş", 50.0 },
+            new object[] { "Can", "Bursa", 30.0 }, new object[] { "Ece", "Van", 40.0 }, new object[] { "Nur/Su?", "Muş", 50.0 },
         };
 
         public DataToWordTests()
@@ -45,6 +45,7 @@ namespace FENVOTIX.Tests
             string template = Path.Combine(dir, "Sablon.dotx");
             t.SaveAs(FileName: template);
 
+            sheet.Cells[5, 1].Value2 = null;
             new ExcelAddIn(excel);
             var ribbon = new FENVOTIXExcelRibbon();
             excel.Selection = sheet.Range["A1:C6"];
@@ -61,11 +62,13 @@ namespace FENVOTIX.Tests
                     return Ui.Answer(f, DialogResult.OK);
                 });
 
-            foreach (object[] person in People.Skip(1))
+            // A name a file may not hold is made one (Util.NormalizeFileName); an empty name falls back to the row index.
+            string[] files = { "Ali", "Ayşe", "Can", "3", "Nur_Su_" }, names = { "Ali", "Ayşe", "Can", "", "Nur/Su?" };
+            for (int i = 0; i < files.Length; i++)
             {
-                Word.Document doc = word.Documents.Open(FileName: Path.Combine(dir, person[0] + ".docx"));
-                Assert.Equal("Sayın " + person[0] + ", " + person[1] + "\r", doc.Content.Text);
-                Assert.Equal(person[1], doc.ContentControls[1].Range.Text);
+                Word.Document doc = word.Documents.Open(FileName: Path.Combine(dir, files[i] + ".docx"));
+                Assert.Equal("Sayın " + names[i] + ", " + People[i + 1][1] + "\r", doc.Content.Text);
+                Assert.Equal(People[i + 1][1], doc.ContentControls[1].Range.Text);
             }
         }
 
@@ -77,7 +80,7 @@ namespace FENVOTIX.Tests
             excel.Selection = sheet.Range["A1:C6"];
             AbstractData data = new ExcelManager(excel).RetrieveData(0, true);
             Assert.Equal(new[] { "Ad", "Şehir", "Tutar" }, data.Columns);
-            Assert.Equal(new[] { "Ali", "Ayşe", "Ece", "Nur" }, data.ItemArray.Select(r => r[0]));
+            Assert.Equal(new[] { "Ali", "Ayşe", "Ece", "Nur/Su?" }, data.ItemArray.Select(r => r[0]));
         }
 
         [Fact]

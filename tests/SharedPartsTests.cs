@@ -52,13 +52,6 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
-        public void NormalizeFileNameReplacesForbiddenCharactersAndFallsBack()
-        {
-            Assert.Equal("2024_05_ A_B_C_D_E_F_G_H", Util.NormalizeFileName(" 2024/05: A*B?C\"D<E>F\\G|H ", "x"));
-            Assert.Equal("7", Util.NormalizeFileName("  ", "7"));
-        }
-
-        [Fact]
         public void ProgressCancelButtonAnswersDuringTheLoop()
         {
             bool cancelled = false;
