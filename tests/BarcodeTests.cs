@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using BarcodeLib.Symbologies;
@@ -139,6 +141,38 @@ namespace FENVOTIX.Tests
                             Assert.Equal(expected.GetPixel(x, y), page.GetPixel(x, y));
                 }
             }
+        }
+
+        // The jobs that the default printer ("Etiket", set up by .ci/run) has completed.
+        private static int CompletedJobs()
+        {
+            using (var p = Process.Start(new ProcessStartInfo("lpstat", "-W completed -o") { RedirectStandardOutput = true, UseShellExecute = false }))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output.Split('\n').Count(l => l.StartsWith("Etiket-"));
+            }
+        }
+
+        [Fact]
+        public void LabelsAreSentToThePrinterAlsoAfterAPreview()
+        {
+            var data = new AbstractData();
+            data.Columns.Add("Kod");
+            data.Add(new object[] { "ET-001" });
+            int before = CompletedJobs();
+
+            Ui.Run(() => new LabelForm().Execute(data),
+                f =>
+                {
+                    f.BeginInvoke(new Action(() => Ui.Click(f, "ctlPreview")));
+                    return true;
+                },
+                f => Ui.Answer(f, DialogResult.OK),
+                f => Ui.Click(f, "ctlPrint") && Ui.Click(f, "ctlClose"));
+
+            for (int i = 0; i < 50 && CompletedJobs() == before; i++) Thread.Sleep(200);
+            Assert.Equal(before + 1, CompletedJobs());
         }
     }
 }

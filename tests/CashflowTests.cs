@@ -136,10 +136,10 @@ namespace FENVOTIX.Tests
 
             var wb = Copy(app.ActiveWorkbook);
             var data = wb.Sheets[ExcelExporter.DataSheetName];
-            // Normal row: the source account pays out; mirrored row: the target account takes in, type reversed.
+            // Normal row: the source account pays out; mirrored row: the target account takes in, of the same type.
             Assert.Equal(new object[] { "Gelirler", "Satışlar", "Müşteri", "Banka", "Vadesiz", "Banka", "Gelir" },
                 Enumerable.Range(2, 7).Select(c => Cell(data, 2, c)).ToArray());
-            Assert.Equal(new object[] { "Banka", "Vadesiz", "Banka", "Gelirler", "Satışlar", "Müşteri", "Gider" },
+            Assert.Equal(new object[] { "Banka", "Vadesiz", "Banka", "Gelirler", "Satışlar", "Müşteri", "Gelir" },
                 Enumerable.Range(2, 7).Select(c => Cell(data, 3, c)).ToArray());
             Assert.Equal(new[] { 0.0, 1000.0, 1000.0, 0.0 },
                 new[] { Cell(data, 2, 14), Cell(data, 2, 15), Cell(data, 3, 14), Cell(data, 3, 15) }.Select(Convert.ToDouble));
@@ -169,7 +169,7 @@ namespace FENVOTIX.Tests
 
             var wb = app.ActiveWorkbook;
             var data = wb.Sheets[ExcelExporter.DataSheetName];
-            Assert.Equal(new object[] { "Gelir", "Gider", "Gider", "Gelir", null },
+            Assert.Equal(new object[] { "Gelir", "Gelir", "Gider", "Gider", null },
                 Enumerable.Range(2, 5).Select(r => Cell(data, r, 8)).ToArray());
             Assert.Equal("Nakit Akış Verileri!R1C1:R5C25", Pivot(wb).PivotCache().SourceData);
             Assert.Single(wb.SlicerCaches.Cast<Excel.SlicerCache>().Single().PivotTables.Cast<Excel.PivotTable>());

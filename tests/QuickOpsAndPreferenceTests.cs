@@ -115,6 +115,34 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
+        public void BothImportsWorkOnAProfileThatNeverSaved()
+        {
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), file = Path.Combine(dir, "al.xml");
+            File.WriteAllText(file, "<Alınan/>");
+            // Each import starts on a new profile of its own, as both write into the same folder.
+            Func<int, string, Func<Form, bool>> import = (tab, button) => f =>
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, button));
+                Ui.Find<TabControl>(f, "ctlTabControl").SelectedIndex = tab;
+                return Ui.Click(f, button);
+            };
+            try
+            {
+                Ui.Run(() => ribbon.ctlPreferenceButton.PerformClick(),
+                    import(1, "ctlImport"), f => Ui.PickFile(f, file), Ui.Message("Geçmiş Başarıyla Alındı"),
+                    import(2, "ctlCashFlowImport"), f => Ui.PickFile(f, file), Ui.Message("Dosya Başarıyla Alındı"),
+                    f => Ui.Answer(f, DialogResult.Cancel));
+                Assert.Equal("<Alınan/>", File.ReadAllText(DataLayer.FlatFilePath));
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "ctlImport"));
+                Assert.Equal("<Alınan/>", File.ReadAllText(IxvaRo.AutoComplete.AutoComplateManager.XmlPath));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+        }
+
+        [Fact]
         public void PreferencesSaveTemplateFolderAndDeleteCashFlowFile()
         {
             string oldPath = PreferenceManager.ReadKey("DefaultTemplatePath", TemplateType.Word);

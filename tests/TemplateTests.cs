@@ -70,16 +70,20 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
-        public void ListKeepsTenAndLeavesOutMissingFiles()
+        public void ListKeepsTenAndAMissingFileFailsOnlyWhenOpened()
         {
             var manager = new TemplateManager(TemplateType.Excel, "");
             string[] paths = Enumerable.Range(0, 12).Select(i => Template("T" + i)).ToArray();
             foreach (string p in paths) manager.AddToRecentlyUsedList(p);
-            File.Delete(paths[11]);
+            File.Delete(paths[5]);
 
             manager.RefreshGalleryItems(ribbon.gallery1);
+            Assert.Equal(Enumerable.Range(2, 10).Reverse().Select(i => "T" + i), ribbon.gallery1.Items.Select(i => i.Label));
 
-            Assert.Equal(Enumerable.Range(2, 9).Reverse().Select(i => "T" + i), ribbon.gallery1.Items.Select(i => i.Label));
+            int books = excel.Workbooks.Count;
+            Assert.ThrowsAny<Exception>(() => ribbon.gallery1.PerformClick(ribbon.gallery1.Items[6]));
+            Assert.Equal(books, excel.Workbooks.Count);
+            Assert.Equal(paths[5], ribbon.gallery1.Items[0].Tag);
         }
     }
 }

@@ -63,19 +63,35 @@ namespace IxvaRo.Forms
 
         private void ctlPreview_Click(object sender, EventArgs e)
         {
+            if (MakeBarcodes())
+            {
+                ctlPreviewDialog.ShowDialog(this);
+            }
+        }
+
+        private void ctlPrint_Click(object sender, EventArgs e)
+        {
+            if (MakeBarcodes())
+            {
+                // A preview leaves its own controller on the document, so the printer's is set here.
+                ctlPrintDocument.PrintController = new StandardPrintController();
+                ctlPrintDocument.Print();
+            }
+        }
+
+        /// <summary>
+        /// Makes the barcode of each row. GetBarcodes shows the error of each text it refuses; the
+        /// labels are shown or printed only when every row has its barcode.
+        /// </summary>
+        private bool MakeBarcodes()
+        {
             List<string> texts = new List<string>();
             for (int row = 0; row < data.Count; row++)
             {
                 texts.Add(data.Eval(row, ctlBarcodeColumn.SelectedItem.ToString()));
             }
-            // GetBarcodes shows the error of each text it refuses; the labels are shown only when
-            // every row has its barcode.
             barcodes = BarcodeManager.GetBarcodes(settings, texts);
-            if (barcodes.Count < texts.Count)
-            {
-                return;
-            }
-            ctlPreviewDialog.ShowDialog(this);
+            return barcodes.Count == texts.Count;
         }
 
         private void ctlPrintDocument_BeginPrint(object sender, PrintEventArgs e)

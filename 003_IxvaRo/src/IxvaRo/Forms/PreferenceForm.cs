@@ -472,6 +472,7 @@ namespace IxvaRo.Forms
                 {
                     // The current history file is replaced without asking. Its contents are not
                     // checked beyond the .xml filter.
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(AutoComplateManager.XmlPath));
                     System.IO.File.Copy(openFileDialog.FileName, AutoComplateManager.XmlPath, true);
                     int num = (int)MessageBox.Show("Geçmiş Başarıyla Alındı", "İşlem Sonucu");
                 }
@@ -500,6 +501,7 @@ namespace IxvaRo.Forms
                 try
                 {
                     // The current cash-flow file is replaced without asking.
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(DataLayer.FlatFilePath));
                     System.IO.File.Copy(openFileDialog.FileName, DataLayer.FlatFilePath, true);
                     int num = (int)MessageBox.Show("Dosya Başarıyla Alındı", "İşlem Sonucu");
                 }

@@ -39,16 +39,13 @@ namespace IxvaRo.TemplateManagement
             PreferenceManager.SaveGroupValues(groupName, values);
         }
 
-        /// <summary>Fills the gallery with the list, leaving out templates no longer on disk.</summary>
+        /// <summary>Fills the gallery with the list; a template no longer on disk fails when it is opened.</summary>
         public void RefreshGalleryItems(RibbonGallery gallery)
         {
             gallery.Items.Clear();
             foreach (string template in PreferenceManager.GetGroupValues(groupName) ?? new List<string>())
             {
-                if (File.Exists(template))
-                {
-                    gallery.Items.Add(new RibbonDropDownItem { Label = Path.GetFileNameWithoutExtension(template), Tag = template });
-                }
+                gallery.Items.Add(new RibbonDropDownItem { Label = Path.GetFileNameWithoutExtension(template), Tag = template });
             }
         }
     }

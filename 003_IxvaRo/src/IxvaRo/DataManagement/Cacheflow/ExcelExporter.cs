@@ -309,7 +309,7 @@ namespace IxvaRo.DataManagement.Cacheflow
                         break;
 
                     case 7:
-                        rValue[i] = normal ? r.Tip : ReverseTip(r.Tip);
+                        rValue[i] = normal ? r.Tip : r.Tip;
                         break;
 
                     case 8:
