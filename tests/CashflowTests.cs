@@ -146,10 +146,14 @@ namespace FENVOTIX.Tests
             Assert.Null(Cell(data, 4, 1));
 
             var pivot = Pivot(wb);
-            Assert.Equal("Nakit Akış Verileri!R1C1:R3C25", pivot.PivotCache().SourceData);
+            Assert.Equal("'Nakit Akış Verileri'!R1C1:R3C25", pivot.PivotCache().SourceData);
             Assert.Equal(2, pivot.SourceRowCount);
             var slicer = wb.SlicerCaches.Cast<Excel.SlicerCache>().Single();
             Assert.Same(pivot, slicer.PivotTables.Cast<Excel.PivotTable>().Single());
+
+            // A view with no rows gives the headers alone.
+            new ExcelExporter(app, ExportType.DataOnly).CreateAnalyse(new CacheflowDs().Hareket.DefaultView);
+            Assert.Equal("R1C1:R1C25", app.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName].UsedRange.get_Address(ReferenceStyle: Excel.XlReferenceStyle.xlR1C1));
         }
 
         [Fact]
@@ -171,7 +175,7 @@ namespace FENVOTIX.Tests
             var data = wb.Sheets[ExcelExporter.DataSheetName];
             Assert.Equal(new object[] { "Gelir", "Gelir", "Gider", "Gider", null },
                 Enumerable.Range(2, 5).Select(r => Cell(data, r, 8)).ToArray());
-            Assert.Equal("Nakit Akış Verileri!R1C1:R5C25", Pivot(wb).PivotCache().SourceData);
+            Assert.Equal("'Nakit Akış Verileri'!R1C1:R5C25", Pivot(wb).PivotCache().SourceData);
             Assert.Single(wb.SlicerCaches.Cast<Excel.SlicerCache>().Single().PivotTables.Cast<Excel.PivotTable>());
         }
 

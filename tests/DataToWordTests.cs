@@ -84,6 +84,23 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
+        public void SelectionStartingBeforeTheDataIsReadFromTheDataOnFilteredSheetsToo()
+        {
+            // The data at B3:D8, selected from A1; then the same with row 5 (Ayşe) hidden.
+            Xl.Worksheet offset = (Xl.Worksheet)excel.Workbooks.Add().ActiveSheet;
+            for (int r = 0; r < People.Length; r++)
+                for (int c = 0; c < 3; c++) offset.Cells[r + 3, c + 2].Value2 = People[r][c];
+            foreach (string[] names in new[] { new[] { "Ali", "Ayşe", "Can", "Ece", "Nur/Su?" }, new[] { "Ali", "Can", "Ece", "Nur/Su?" } })
+            {
+                excel.Selection = offset.Range["A1:E12"];
+                AbstractData data = new ExcelManager(excel).RetrieveData(0, true);
+                Assert.Equal(new[] { "Ad", "Şehir", "Tutar" }, data.Columns);
+                Assert.Equal(names, data.ItemArray.Select(r => r[0]));
+                offset.Range["A5"].EntireRow.Hidden = true;
+            }
+        }
+
+        [Fact]
         public void SelectionWithoutDataIsReportedAndGivesNothing()
         {
             Xl.Worksheet single = (Xl.Worksheet)excel.Workbooks.Add().ActiveSheet;

@@ -36,7 +36,7 @@ namespace FENVOTIX.Tests
         private static AbstractData Rows()
         {
             var data = new AbstractData();
-            data.Columns.AddRange(new[] { "Ad", "Eposta" });
+            data.Columns.AddRange(new[] { "Ad", "E Posta" });
             data.Add(new object[] { "Ayşe", "ayse@ornek.com" });
             data.Add(new object[] { "Mehmet", "" });
             data.Add(new object[] { "Can", "can@ornek.com" });
@@ -46,9 +46,10 @@ namespace FENVOTIX.Tests
 
         private static bool Fill(Form f, int port)
         {
-            Ui.Find<ComboBox>(f, "ctlAddressColumn").SelectedItem = "Eposta";
+            Ui.Find<ComboBox>(f, "ctlAddressColumn").SelectedItem = "E Posta";
             Ui.Set(f, "ctlSubject", "Merhaba {#Ad #}");
-            Ui.Set(f, "ctlBody", "Sayın {#Ad #}, bilginize.");
+            // A field name broken over two lines still binds.
+            Ui.Set(f, "ctlBody", "Sayın {#Ad #}, bilginize: {#E\r\nPosta #}.");
             Ui.Set(f, "ctlServer", "127.0.0.1");
             Ui.Set(f, "ctlPort", port.ToString());
             Ui.Set(f, "ctlSender", "gonderen@ornek.com");
@@ -68,7 +69,7 @@ namespace FENVOTIX.Tests
                 var mails = server.ReceivedEmail.ToDictionary(m => m.ToAddresses[0].Address, m => m);
                 Assert.Equal(new[] { "ayse@ornek.com", "can@ornek.com", "elif@ornek.com" }, mails.Keys.OrderBy(k => k));
                 Assert.Equal("Merhaba Can", mails["can@ornek.com"].Subject);
-                Assert.Contains("Sayın Elif, bilginize.", mails["elif@ornek.com"].MessageParts[0].BodyData);
+                Assert.Contains("Sayın Elif, bilginize: elif@ornek.com.", mails["elif@ornek.com"].MessageParts[0].BodyData);
             }
         }
 

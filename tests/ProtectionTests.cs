@@ -37,17 +37,10 @@ namespace FENVOTIX.Tests
             return true;
         };
 
-        // With a wrong password the form shows its message, then its click rethrows the decryption error.
-        private static bool Go(Form f)
-        {
-            try { Ui.Click(f, "ctlGo"); } catch (CryptographicException) { }
-            return true;
-        }
-
         private void Open(string key, string doc, string password, params Func<Form, bool>[] after) =>
             Ui.Run(() => ribbon.ctlSecureDocumentBtn.PerformButtonClick(ribbon.ctlSecureDocumentBtn.Buttons.First(b => b.Name == "ctlOpenSecuredDocument")),
                 new Func<Form, bool>[] { f => { Ui.Set(f, "ctlPassword", password); return Ui.Click(f, "ctlSelectEncFile"); }, File(key),
-                    Click("ctlSelectFile"), File(doc), Go }.Concat(after).ToArray());
+                    Click("ctlSelectFile"), File(doc), Click("ctlGo") }.Concat(after).ToArray());
 
         // A wrong key still gives valid padding once in ~256 tries, so a refused one is picked.
         private static bool Decrypts(string key, string password)
@@ -76,8 +69,22 @@ namespace FENVOTIX.Tests
 
             app.Quit();
             string wrong = new[] { "Yanlis-Sifre-1", "Yanlis-Sifre-2", "Yanlis-Sifre-3" }.First(p => !Decrypts(key, p));
-            // The form stays open after the message and is closed.
+            // The form stays open after the message, for another try, and is closed.
             Open(key, file, wrong, Ui.Message("Belirtilen şifre geçersizdir"), f => f.Name == "OpenProtectedDocument" && Ui.Answer(f, DialogResult.Cancel));
+            Assert.Equal(0, app.Documents.Count);
+
+            // A password too short for any key file, then a key file removed after it was chosen: both shown, the form stays.
+            string copy = Path.Combine(dir, "kopya.key");
+            System.IO.File.Copy(key, copy);
+            Open(copy, file, "Kisa-1", Ui.Message("Belirtilen şifre geçersizdir"),
+                f =>
+                {
+                    if (f.Name != "OpenProtectedDocument") return false;
+                    System.IO.File.Delete(copy);
+                    Ui.Set(f, "ctlPassword", "Usb-Sifre-1");
+                    return Ui.Click(f, "ctlGo");
+                }, Ui.Message("kopya.key"),
+                f => f.Name == "OpenProtectedDocument" && Ui.Answer(f, DialogResult.Cancel));
             Assert.Equal(0, app.Documents.Count);
         }
 

@@ -71,6 +71,15 @@ namespace FENVOTIX.Tests
         }
 
         [Fact]
+        public void DataWithoutRowsStillShowsItsColumnsToABinding()
+        {
+            var data = new IxvaRo.DataManagement.AbstractData();
+            data.Columns.AddRange(new[] { "Ad", "Şehir" });
+            Assert.Equal(new[] { "Ad", "Şehir" },
+                new BindingSource(data, null).GetItemProperties(null).Cast<System.ComponentModel.PropertyDescriptor>().Select(p => p.Name));
+        }
+
+        [Fact]
         public void UpdateTemplatesAddsNewAndReplacesOlderCopies()
         {
             string from = Path.Combine(dir, "kaynak", "Kurumsal Ofis Şablonları", "Excel"), to = Path.Combine(dir, "sablonlar");

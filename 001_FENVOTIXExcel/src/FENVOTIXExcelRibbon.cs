@@ -72,9 +72,11 @@ namespace FENVOTIX.Excel
                     {
                         // The form must contain a control named "ctlTabControl"; otherwise
                         // selecting its first tab fails before the dialog opens.
-                        IxvaRo.Forms.PreferenceForm preferenceForm = new IxvaRo.Forms.PreferenceForm(IxvaRo.TemplateManagement.TemplateType.Excel);
-                        ((TabControl)(preferenceForm.Controls["ctlTabControl"])).SelectedIndex = 0;
-                        preferenceForm.ShowDialog();
+                        using (IxvaRo.Forms.PreferenceForm preferenceForm = new IxvaRo.Forms.PreferenceForm(IxvaRo.TemplateManagement.TemplateType.Excel))
+                        {
+                            ((TabControl)(preferenceForm.Controls["ctlTabControl"])).SelectedIndex = 0;
+                            preferenceForm.ShowDialog();
+                        }
                     }
                 }
             }
@@ -93,14 +95,18 @@ namespace FENVOTIX.Excel
 
         private void ctlAboutButton_Click(object sender, RibbonControlEventArgs e)
         {
-            IxvaRo.Forms.About aboutForm = new IxvaRo.Forms.About();
-            aboutForm.ShowDialog();
+            using (IxvaRo.Forms.About aboutForm = new IxvaRo.Forms.About())
+            {
+                aboutForm.ShowDialog();
+            }
         }
 
         private void ctlPreferenceButton_Click(object sender, RibbonControlEventArgs e)
         {
-            IxvaRo.Forms.PreferenceForm preferenceForm = new IxvaRo.Forms.PreferenceForm(IxvaRo.TemplateManagement.TemplateType.Excel);
-            preferenceForm.ShowDialog();
+            using (IxvaRo.Forms.PreferenceForm preferenceForm = new IxvaRo.Forms.PreferenceForm(IxvaRo.TemplateManagement.TemplateType.Excel))
+            {
+                preferenceForm.ShowDialog();
+            }
         }
 
         private void ctlVersionControl_Click(object sender, RibbonControlEventArgs e)
@@ -128,15 +134,19 @@ namespace FENVOTIX.Excel
             // neither form opens.
             if ((string)ctlWordEntegration.SelectedItem.Tag == "ctlWordBinding" && data != null)
             {
-                IxvaRo.Forms.BindWordTemplateForm bindWordTemplateForm = new IxvaRo.Forms.BindWordTemplateForm(data);
-                bindWordTemplateForm.ShowDialog();
+                using (IxvaRo.Forms.BindWordTemplateForm bindWordTemplateForm = new IxvaRo.Forms.BindWordTemplateForm(data))
+                {
+                    bindWordTemplateForm.ShowDialog();
+                }
             }
 
             if ((string)ctlWordEntegration.SelectedItem.Tag == "ctlCreateWordForm" && data != null)
             {
-                IxvaRo.Forms.TemplateDesigner templateDesigner =
-                    new IxvaRo.Forms.TemplateDesigner(null, IxvaRo.TemplateManagement.TemplateType.Excel, data);
-                templateDesigner.ShowDialog();
+                using (IxvaRo.Forms.TemplateDesigner templateDesigner =
+                    new IxvaRo.Forms.TemplateDesigner(null, IxvaRo.TemplateManagement.TemplateType.Excel, data))
+                {
+                    templateDesigner.ShowDialog();
+                }
             }
         }
 
@@ -263,12 +273,15 @@ namespace FENVOTIX.Excel
             }
             else if ((string)ctlcashflowGallery.SelectedItem.Tag == "ctlRefresh")
             {
+                bool isAnalysis = false;
                 try
                 {
                     // Indexing Sheets by a name the workbook lacks throws, so this lookup checks
-                    // that the active workbook is a cash flow analysis workbook. Any failure here
-                    // or below goes to the catch, which offers to build a new analysis.
+                    // that the active workbook is a cash flow analysis workbook. Only that failure
+                    // goes to the catch, which offers to build a new analysis; a failure below is
+                    // the refresh's own and is passed on.
                     object sheet = ((Workbook)Globals.ExcelAddIn.Application.ActiveWorkbook).Sheets["Nakit Akış Verileri"];
+                    isAnalysis = true;
 
                     CacheflowDs ds = DataLayer.LoadCachflowData();
                     if (ds.Ana_Hesap.Count > 0 || ds.Hesap.Count > 0 || ds.Hareket.Count > 0)
@@ -277,7 +290,7 @@ namespace FENVOTIX.Excel
                         excelExporter.CreateAnalyse(ds.Hareket.DefaultView);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception) when (!isAnalysis)
                 {
                     if (IxvaRo.Util.Confirm("Mevcut çalışma dosyası nakit akış analiz ortamına benzemiyor. Yeni bir analiz ortamı oluşturmak ister misiniz ?"))
                     {
@@ -338,8 +351,10 @@ namespace FENVOTIX.Excel
         {
             if (e.Control.Id == "ctlCashflowOptions")
             {
-                IxvaRo.Forms.PreferenceForm preferenceForm = new IxvaRo.Forms.PreferenceForm(IxvaRo.TemplateManagement.TemplateType.Excel);
-                preferenceForm.ShowDialog();
+                using (IxvaRo.Forms.PreferenceForm preferenceForm = new IxvaRo.Forms.PreferenceForm(IxvaRo.TemplateManagement.TemplateType.Excel))
+                {
+                    preferenceForm.ShowDialog();
+                }
             }
         }
     }

@@ -12,9 +12,12 @@ namespace Microsoft.Office.Interop.Excel
         private readonly Workbook wb;
         internal PivotCaches(Workbook wb) { this.wb = wb; }
 
-        /// <summary>SourceData: "Sheet!R1C1:R9C5" (or A1).</summary>
+        /// <summary>SourceData: "Sheet!R1C1:R9C5" (or A1); as Excel, a sheet name with spaces or other signs must be quoted.</summary>
         public PivotCache Create(XlPivotTableSourceType SourceType, object SourceData = null, object Version = null)
         {
+            string sheet = ((string)SourceData).Substring(0, ((string)SourceData).LastIndexOf('!'));
+            if (!sheet.StartsWith("'") && !sheet.All(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '.'))
+                throw Application.Error("Başvuru geçerli değil: " + SourceData);
             var c = new PivotCache(wb, (string)SourceData);
             wb.caches.Add(c);
             return c;

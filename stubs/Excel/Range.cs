@@ -113,8 +113,13 @@ namespace Microsoft.Office.Interop.Excel
             set { foreach (var (r, c) in Each()) ws.Set(r, c, cell => cell.Fmt = value == "General" ? null : value); }
         }
 
-        public Range Resize(object RowSize = null, object ColumnSize = null) => new Range(ws, A[0], A[1],
-            Application.Given(RowSize) ? A[0] + Convert.ToInt32(RowSize) - 1 : A[2], Application.Given(ColumnSize) ? A[1] + Convert.ToInt32(ColumnSize) - 1 : A[3]);
+        /// <summary>As Excel, a size below one is refused.</summary>
+        public Range Resize(object RowSize = null, object ColumnSize = null)
+        {
+            int r2 = Application.Given(RowSize) ? A[0] + Convert.ToInt32(RowSize) - 1 : A[2], c2 = Application.Given(ColumnSize) ? A[1] + Convert.ToInt32(ColumnSize) - 1 : A[3];
+            if (r2 < A[0] || c2 < A[1]) throw Application.Error("Range sınıfının Resize özelliği alınamıyor.");
+            return new Range(ws, A[0], A[1], r2, c2);
+        }
 
         /// <summary>Column widths are not kept by the stand-in.</summary>
         public object AutoFit() => true;

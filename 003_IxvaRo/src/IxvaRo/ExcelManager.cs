@@ -150,7 +150,8 @@ namespace IxvaRo
                 rowStart = 1;
                 for (int col = sheetPoints[1]; col <= sheetPoints[3]; col++)
                 {
-                    object val = ((Excel.Range)((Excel.Worksheet)app.ActiveSheet).UsedRange.SpecialCells(Excel.XlCellType.xlCellTypeVisible, Type.Missing).Cells[sheetPoints[0], col]).Value2;
+                    // Sheet rows and columns, so the sheet's own cells are indexed.
+                    object val = ((Excel.Range)((Excel.Worksheet)app.ActiveSheet).Cells[sheetPoints[0], col]).Value2;
                     // The fallback name uses the sheet column number here, but the 1-based
                     // position in the other branches.
                     abstractData.Columns.Add(val == null ? string.Format("Alan{0}", col) : val.ToString());
@@ -172,7 +173,7 @@ namespace IxvaRo
 
                 for (int col = colStart; col <= colEnd; col++)
                 {
-                    object val = ((Excel.Range)((Excel.Worksheet)app.ActiveSheet).UsedRange.Cells[sheetPoints[0], col]).Value2;
+                    object val = ((Excel.Range)((Excel.Worksheet)app.ActiveSheet).Cells[sheetPoints[0], col]).Value2;
                     rowValue[k] = val ?? string.Empty;
                     k++;
                 }
@@ -242,6 +243,8 @@ namespace IxvaRo
                 selectionPoints = usedrangePoints;
             }
             var usableRange = GetUsableRange(selectionPoints, usedrangePoints);
+            // Cells are read from the clamped range's top-left cell, where the counts below start.
+            selection = (Excel.Range)((Excel.Worksheet)app.ActiveSheet).Cells[usableRange[0], usableRange[1]];
 
             int colCount = usableRange[3] - usableRange[1] + 1;
             int rowCount = usableRange[2] - usableRange[0] + 1;
@@ -289,8 +292,8 @@ namespace IxvaRo
                 }
             }
 
-            // Cells are indexed 1-based from the selection's top-left cell, and empty cells become
-            // string.Empty.
+            // Cells are indexed 1-based from the clamped range's top-left cell, and empty cells
+            // become string.Empty.
             for (int row = rowStart; row <= maxRow; row++)
             {
                 object[] rowValue = new object[colCount];

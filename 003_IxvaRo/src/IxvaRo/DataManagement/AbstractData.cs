@@ -61,8 +61,8 @@ namespace IxvaRo.DataManagement
         }
         public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
         {
-            // Describes columns through the first row, so an empty list throws here.
-            return TypeDescriptor.GetProperties(this[0]);
+            // Describes the columns themselves, so a list with no rows yet still has them.
+            return new PropertyDescriptorCollection(Columns.Select((c, i) => (PropertyDescriptor)new AbstractDataItemPropertyDescriptor(i, this)).ToArray());
         }
         public string GetListName(PropertyDescriptor[] listAccessors)
         {
@@ -112,13 +112,13 @@ namespace IxvaRo.DataManagement
 
             foreach (var field in fields)
             {
-                // A name broken by a CRLF is looked up and replaced with a space in its place, so
-                // a placeholder still holding the CRLF is left unchanged.
+                // A name broken by a CRLF is looked up with a space in its place, and the
+                // placeholder as written, CRLF and all, is replaced.
                 string fieldWithOutLf = field.Replace("\r\n", " ");
                 string value = Eval(row, fieldWithOutLf);
                 // Replaces every copy of the placeholder, so a repeated field is filled on its
                 // first pass.
-                sb.Replace(Qualify(fieldWithOutLf), value);
+                sb.Replace(Qualify(field), value);
             }
 
             return sb.ToString();

@@ -155,60 +155,66 @@ namespace IxvaRo.Forms
             {
                 pf.Initialize(1, Data.Count, "Dosyalar hazırlanıp kaydediliyor", true, this);
                 objApp.Visible = false;
-                for (int i = 0; i < Data.ItemArray.Count; i++)
+                try
                 {
-                    if (cancel)
+                    for (int i = 0; i < Data.ItemArray.Count; i++)
                     {
-                        break;
-                    }
-                    object defaultTemplateObj = ctlTemplatePath.Tag.ToString();
-                    object isVisible = false;
-                    object missingObj = Missing.Value;
-                    object newTemplate = Missing.Value;
-                    objDoc = objApp.Documents.Add(ref defaultTemplateObj, ref missingObj, ref newTemplate, ref isVisible);
-                    wm.BindDocument(objDoc, Data, i);
-                    if (ctlFileNameType.SelectedIndex == 0)
-                    {
-                        // The start number is offset by the zero-based row index. For example,
-                        // folder C:\Out with start 5 gives C:\Out\5, C:\Out\6, C:\Out\7 for three
-                        // rows.
-                        string fileName = ctlFolderPath.Text.Trim() + "\\" + (ctlStartNumber.Value + i).ToString();
-                        pf.Update(fileName);
-                        // A failed save is ignored so one bad row does not stop the batch. That
-                        // document is dropped when Word quits without saving.
-                        try
+                        if (cancel)
                         {
-                            // With no password chosen, Type.Missing leaves the argument unset. A
-                            // chosen password applies to every file and stays for the life of the
-                            // form.
-                            objDoc.SaveAs(fileName, Password: password ?? Type.Missing);
+                            break;
                         }
-                        catch
+                        object defaultTemplateObj = ctlTemplatePath.Tag.ToString();
+                        object isVisible = false;
+                        object missingObj = Missing.Value;
+                        object newTemplate = Missing.Value;
+                        objDoc = objApp.Documents.Add(ref defaultTemplateObj, ref missingObj, ref newTemplate, ref isVisible);
+                        wm.BindDocument(objDoc, Data, i);
+                        if (ctlFileNameType.SelectedIndex == 0)
                         {
-                            //devam et
+                            // The start number is offset by the zero-based row index. For example,
+                            // folder C:\Out with start 5 gives C:\Out\5, C:\Out\6, C:\Out\7 for three
+                            // rows.
+                            string fileName = ctlFolderPath.Text.Trim() + "\\" + (ctlStartNumber.Value + i).ToString();
+                            pf.Update(fileName);
+                            // A failed save is ignored so one bad row does not stop the batch. That
+                            // document is dropped when Word quits without saving.
+                            try
+                            {
+                                // With no password chosen, Type.Missing leaves the argument unset. A
+                                // chosen password applies to every file and stays for the life of the
+                                // form.
+                                objDoc.SaveAs(fileName, Password: password ?? Type.Missing);
+                            }
+                            catch
+                            {
+                                //devam et
+                            }
                         }
-                    }
-                    else
-                    {
-                        int columnIndex = Data.Columns.IndexOf(ctlExcelData.SelectedItem.ToString());
-                        // A null cell is named by its zero-based row index instead, so row 3
-                        // becomes "3".
-                        object fileName = Data.ItemArray[i][columnIndex] ?? i.ToString();
-                        fileName = Util.NormalizeFileName(fileName.ToString(),i.ToString());
-                        pf.Update(fileName.ToString());
-                        try
+                        else
                         {
-                            objDoc.SaveAs(ctlFolderPath.Text.Trim() + "\\" + fileName.ToString(), Password: password ?? Type.Missing);
-                        }
-                        catch
-                        {
-                            //devam et
+                            int columnIndex = Data.Columns.IndexOf(ctlExcelData.SelectedItem.ToString());
+                            // A null cell is named by its zero-based row index instead, so row 3
+                            // becomes "3".
+                            object fileName = Data.ItemArray[i][columnIndex] ?? i.ToString();
+                            fileName = Util.NormalizeFileName(fileName.ToString(),i.ToString());
+                            pf.Update(fileName.ToString());
+                            try
+                            {
+                                objDoc.SaveAs(ctlFolderPath.Text.Trim() + "\\" + fileName.ToString(), Password: password ?? Type.Missing);
+                            }
+                            catch
+                            {
+                                //devam et
+                            }
                         }
                     }
                 }
-                pf.Done();
-                // Close the Word application.
-                objApp.Quit(false, Type.Missing, Type.Missing);
+                finally
+                {
+                    pf.Done();
+                    // Close the Word application.
+                    objApp.Quit(false, Type.Missing, Type.Missing);
+                }
             }
             else
             {
@@ -247,7 +253,7 @@ namespace IxvaRo.Forms
                             {
                                 break;
                             }
-                            pf.Update(string.Format("{0}/{1} yazdırılıyor", i, Data.ItemArray.Count));
+                            pf.Update(string.Format("{0}/{1} yazdırılıyor", (i + 1), Data.ItemArray.Count));
                             object defaultTemplateObj = ctlTemplatePath.Tag.ToString();
                             object isVisible = false;
                             object missingObj = Missing.Value;
@@ -277,7 +283,7 @@ namespace IxvaRo.Forms
         {
             if (Data != null)
             {
-                TemplateDesigner td = new TemplateDesigner(null,  TemplateType.Excel, Data, true);
+                TemplateDesigner td = new TemplateDesigner(null,  TemplateType.Word, Data, true);
                 td.ShowDialog();
             }
         }

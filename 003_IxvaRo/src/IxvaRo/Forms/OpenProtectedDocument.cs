@@ -224,8 +224,10 @@ namespace IxvaRo.Forms
 
         public static OpenProtectDocumentResult ExecuteOpenProtectDocument(TemplateManagement.TemplateType type)
         {
-            OpenProtectedDocument o = new OpenProtectedDocument() { templateType = type };
-            return o.Execute();
+            using (OpenProtectedDocument o = new OpenProtectedDocument() { templateType = type })
+            {
+                return o.Execute();
+            }
         }
 
         private OpenProtectDocumentResult Execute()
@@ -262,6 +264,13 @@ namespace IxvaRo.Forms
 
         private void ctlGo_Click(object sender, EventArgs e)
         {
+            // No key file has a password under 8 characters (ProtectDocument refuses one), and the
+            // key derivation below refuses it as a salt.
+            if (ctlPassword.Text.Length < 8)
+            {
+                Util.ShowError("Belirtilen şifre geçersizdir");
+                return;
+            }
             // Create an AesManaged object 
             AesManaged aes = new AesManaged();
             Rfc2898DeriveBytes pass = new Rfc2898DeriveBytes(ctlPassword.Text, System.Text.Encoding.ASCII.GetBytes(ctlPassword.Text));
@@ -272,27 +281,43 @@ namespace IxvaRo.Forms
             ICryptoTransform decryptor = aes.CreateDecryptor();
             MemoryStream ms = new System.IO.MemoryStream();
             byte[] buffer = new byte[1024];
-            using (FileStream fs = new FileStream(selectedKeyFile, FileMode.Open))
+            try
             {
-                // Create the streams used for decryption. 
-                using (CryptoStream cs = new CryptoStream(fs, decryptor, CryptoStreamMode.Read))
+                using (FileStream fs = new FileStream(selectedKeyFile, FileMode.Open))
                 {
-                    int read = 0;
-                    try
+                    // Create the streams used for decryption. 
+                    using (CryptoStream cs = new CryptoStream(fs, decryptor, CryptoStreamMode.Read))
                     {
-                        while ((read = cs.Read(buffer, 0, buffer.Length)) > 0)
+                        int read = 0;
+                        try
                         {
-                            ms.Write(buffer, 0, read);
+                            while ((read = cs.Read(buffer, 0, buffer.Length)) > 0)
+                            {
+                                ms.Write(buffer, 0, read);
+                            }
                         }
+                        catch (CryptographicException)
+                        {
+                            // The form stays open, so the user can enter the password again.
+                            Util.ShowError("Belirtilen şifre geçersizdir");
+                            return;
+                        }
+                        cs.Close();
                     }
-                    catch (CryptographicException)
-                    {
-                        Util.ShowError("Belirtilen şifre geçersizdir");
-                        throw;
-                    }
-                    cs.Close();
+                    fs.Close();
                 }
-                fs.Close();
+            }
+            catch (CryptographicException)
+            {
+                // Closing the stream after a refused password throws the same error again; it has
+                // been shown above.
+                return;
+            }
+            catch (IOException ex)
+            {
+                // A key file removed or locked since it was chosen: shown, and the form stays open.
+                Util.ShowException(ex);
+                return;
             }
             ms.Seek(0, SeekOrigin.Begin);
             result = new OpenProtectDocumentResult() { DocPwd = System.Text.Encoding.ASCII.GetString(ms.ToArray()), DocumentPath = selectedDoc };

@@ -124,6 +124,10 @@ namespace IxvaRo.PreferenceManagement
             {
                 return string.Empty;
             }
+            finally
+            {
+                if (folderkey != null) folderkey.Close();
+            }
         }
 
         public static string ReadKey(string keyname)
@@ -141,6 +145,10 @@ namespace IxvaRo.PreferenceManagement
             {
                 return string.Empty;
             }
+            finally
+            {
+                if (folderkey != null) folderkey.Close();
+            }
         }
 
         public static object ReadObject(string keyname, TemplateType type)
@@ -153,15 +161,20 @@ namespace IxvaRo.PreferenceManagement
                 byte[] OutputBytes = (byte[])folderkey.GetValue(keyname, null);
 
                 BinaryFormatter bf = new BinaryFormatter();
-                MemoryStream ms = new MemoryStream(OutputBytes);
-                Object Output = bf.Deserialize(ms);
-                ms.Close();
+                using (MemoryStream ms = new MemoryStream(OutputBytes))
+                {
+                    Object Output = bf.Deserialize(ms);
 
-                return Output;
+                    return Output;
+                }
             }
             catch
             {
                 return null;
+            }
+            finally
+            {
+                if (folderkey != null) folderkey.Close();
             }
         }
 
@@ -182,8 +195,13 @@ namespace IxvaRo.PreferenceManagement
 
                 folderkey.SetValue(keyname, output, RegistryValueKind.Binary);
             }
-            catch
+            catch (Exception ex)
             {
+                ExceptionManager.ShowException(ex);
+            }
+            finally
+            {
+                folderkey.Close();
             }
         }
 
@@ -196,9 +214,11 @@ namespace IxvaRo.PreferenceManagement
             {
                 try
                 {
-                    // If Path.Combine throws, for example on invalid path characters, the desktop
-                    // is used instead.
-                    templatepath = Path.Combine(PreferenceManager.ReadKey("InstallPath"), @"Kurumsal Ofis Şablonları\" + type.ToString());
+                    // With no install path stored, or if Path.Combine throws, for example on invalid
+                    // path characters, the desktop is used instead.
+                    string installPath = PreferenceManager.ReadKey("InstallPath");
+                    templatepath = string.IsNullOrEmpty(installPath) ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop)
+                        : Path.Combine(installPath, @"Kurumsal Ofis Şablonları\" + type.ToString());
                 }
                 catch
                 {

@@ -138,8 +138,9 @@ namespace IxvaRo.DataManagement.Cacheflow
             CreateData(wSheet, view);
 
             // Covers the header row plus two rows per movement across all 25 columns. For example,
-            // 10 movements give R1C1:R21C25.
-            string dataAddr = string.Format("{0}!R1C1:R{1}C{2}", wSheet.Name, view.Count * 2 + 1, Headers.Length);
+            // 10 movements give 'Nakit Akış Verileri'!R1C1:R21C25; the sheet name holds spaces, so
+            // it is quoted.
+            string dataAddr = string.Format("'{0}'!R1C1:R{1}C{2}", wSheet.Name, view.Count * 2 + 1, Headers.Length);
 
             var sc = wBook.SlicerCaches;
 
@@ -248,11 +249,15 @@ namespace IxvaRo.DataManagement.Cacheflow
                         ExportRow(sheet, currentDataRow++, (CacheflowDs.HareketRow)view[i].Row, false);
                     }
                 }
-                var dataRange = sheet.Range["A2"].Resize(view.Count * 2, 1);
-                dataRange.NumberFormat = "m/d/yyyy";
-                // Nine columns, N through V, hold the amounts and balances.
-                dataRange = sheet.Range["N2"].Resize(view.Count * 2, 9);
-                dataRange.NumberFormat = "#,##0.00 $";
+                // With no rows there is nothing to format, and a range of no rows cannot be made.
+                if (view.Count > 0)
+                {
+                    var dataRange = sheet.Range["A2"].Resize(view.Count * 2, 1);
+                    dataRange.NumberFormat = "m/d/yyyy";
+                    // Nine columns, N through V, hold the amounts and balances.
+                    dataRange = sheet.Range["N2"].Resize(view.Count * 2, 9);
+                    dataRange.NumberFormat = "#,##0.00 $";
+                }
             }
             finally
             {

@@ -34,18 +34,18 @@ namespace IxvaRo.Forms.CashFlow {
                             day = day.AddDays( 7 );
                             break;
                         case 2:
-                            // AddMonths clamps to the month's last day and keeps it: Jan 31 gives
-                            // Feb 28, then Mar 28.
-                            day = day.AddMonths( 1 );
+                            // Counted from the start date, so a short month's clamp is not kept:
+                            // Jan 31 gives Feb 28, then Mar 31.
+                            day = ctlStartDate.Value.AddMonths( count + 1 );
                             break;
                         case 3:
-                            day = day.AddMonths( 3 );
+                            day = ctlStartDate.Value.AddMonths( 3 * ( count + 1 ) );
                             break;
                         case 4:
-                            day = day.AddMonths( 4 );
+                            day = ctlStartDate.Value.AddMonths( 4 * ( count + 1 ) );
                             break;
                         case 5:
-                            day = day.AddYears( 1 );
+                            day = ctlStartDate.Value.AddYears( count + 1 );
                             break;
                     }
 
