@@ -494,8 +494,8 @@ namespace IxvaRo
         }
 
         /// <summary>
-        /// Reads the displayed text of the used range's first row, which need not be sheet row 1.
-        /// The culture is restored even if opening the file throws.
+        /// Reads the displayed text of the used range's first row, which need not be sheet row 1,
+        /// then closes the workbook. The culture is restored even if opening the file throws.
         /// </summary>
         public List<string> RetrieveColumns(string fileName)
         {
@@ -518,6 +518,8 @@ namespace IxvaRo
                     }
 
                 }
+                // Only the names are needed, so the workbook is closed unchanged.
+                activeBook.Close(false, Type.Missing, Type.Missing);
             }
             finally
             {
