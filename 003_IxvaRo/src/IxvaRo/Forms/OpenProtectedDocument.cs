@@ -298,9 +298,8 @@ namespace IxvaRo.Forms
                         }
                         catch (CryptographicException)
                         {
-                            // The form stays open, so the user can enter the password again.
                             Util.ShowError("Belirtilen şifre geçersizdir");
-                            return;
+                            throw;
                         }
                         cs.Close();
                     }
@@ -309,8 +308,8 @@ namespace IxvaRo.Forms
             }
             catch (CryptographicException)
             {
-                // Closing the stream after a refused password throws the same error again; it has
-                // been shown above.
+                // A refused password, shown above (closing the stream may throw it again), ends the
+                // click here: the form stays open, so the user can enter the password again.
                 return;
             }
             catch (IOException ex)
