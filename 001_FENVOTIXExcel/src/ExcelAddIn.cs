@@ -1,5 +1,4 @@
 using System;
-using IxvaRo.PreferenceManagement;
 using Microsoft.Office.Tools;
 
 namespace FENVOTIX.Excel
@@ -18,12 +17,8 @@ namespace FENVOTIX.Excel
 
         private void ExcelAddIn_Startup(object sender, EventArgs e)
         {
-            // PreferenceForm's "Otomatik yazılım sürüm güncelleme yap" saves "False" when unticked;
-            // a missing value means the check runs. The quiet check speaks only for a newer version.
-            if (PreferenceManager.ReadKey("CheckUpdates") != "False")
-            {
-                IxvaRo.Util.UpdateAddin(true);
-            }
+            // The quiet check speaks only for a newer version.
+            IxvaRo.Util.UpdateAddinAtStartup();
         }
     }
 }

@@ -160,6 +160,18 @@ namespace IxvaRo
             }
         }
 
+        /// <summary>
+        /// The add-ins' start-up check, quiet. PreferenceForm's "Otomatik yazılım sürüm güncelleme yap"
+        /// saves "False" when unticked; a missing value means the check runs.
+        /// </summary>
+        public static void UpdateAddinAtStartup()
+        {
+            if (PreferenceManager.ReadKey("CheckUpdates") != "False")
+            {
+                UpdateAddin(true);
+            }
+        }
+
         // "1.0.1" and "1.0.1.0" compare equal.
         static Version Normalize(Version v)
         {
