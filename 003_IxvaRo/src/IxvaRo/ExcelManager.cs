@@ -132,8 +132,12 @@ namespace IxvaRo
             }
             // Each area is split into its rows, kept within the visible data, so that every visible
             // row of the selection is read once, in order.
-            selectedValues = selectedValues.SelectMany(v => { int[] p = GetUsableRange(GetPointsFromAddress(v), usable);
-                return Enumerable.Range(p[0], Math.Max(0, p[2] - p[0] + 1)).Select(r => string.Format("{0},{1}:{0},{2}", r, p[1], p[3])); }).ToList();
+            selectedValues = selectedValues.SelectMany(v =>
+            {
+                int[] p = GetUsableRange(GetPointsFromAddress(v), usable);
+                return Enumerable.Range(p[0], Math.Max(0, p[2] - p[0] + 1))
+                    .Select(r => string.Format("{0},{1}:{0},{2}", r, p[1], p[3]));
+            }).ToList();
             sheetPoints = GetUsableRange(GetPointsFromAddress(selectedValues[0]), usable);
             int colCount = sheetPoints[3] - sheetPoints[1] + 1;
             int colStart = sheetPoints[1];

@@ -33,8 +33,7 @@ namespace IxvaRo.Forms
         private void LoadData()
         {
             data = manager.RetrieveData((int)ctlMaxRows.Value, ctlFirstRowHeader.Checked);
-            // An empty list cannot describe its columns (GetItemProperties reads the first row),
-            // so it is never bound and counts as no data.
+            // A selection without rows (a header alone) counts as no data.
             if (data != null && data.Count == 0) data = null;
             ctlGrid.DataSource = data;
             ctlMessage.Text = data == null ? "Seçili alanda veri bulunamadı" : string.Format("{0} satır", data.Count);
