@@ -113,7 +113,7 @@ namespace FENVOTIX.Tests
             Excel.Application.ApplicationShown += onShown;
             try
             {
-                Ui.Run(() => gallery.PerformClick(gallery.Items.Single(i => (string)i.Tag == "ctlCashAnalyse")),
+                Ui.Run(() => Ui.Pick(gallery, "ctlCashAnalyse"),
                     Ui.Message("Örnek", DialogResult.Yes));
             }
             finally
@@ -196,7 +196,7 @@ namespace FENVOTIX.Tests
                     if (values[i] != null) row.Cells[i].Value = values[i];
                 return ((System.Data.DataRowView)row.DataBoundItem)["ID"];
             }
-            Ui.Run(() => gallery.PerformClick(gallery.Items.Single(i => (string)i.Tag == "ctlCashData")),
+            Ui.Run(() => Ui.Pick(gallery, "ctlCashData"),
                 f =>
                 {
                     var bank = Add(f, 0, "ctlMainAccounts", "Banka");

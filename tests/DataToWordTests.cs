@@ -49,7 +49,7 @@ namespace FENVOTIX.Tests
             new ExcelAddIn(excel);
             var ribbon = new FENVOTIXExcelRibbon();
             excel.Selection = sheet.Range["A1:C6"];
-            Ui.Run(() => ribbon.ctlWordEntegration.PerformClick(ribbon.ctlWordEntegration.Items.First(i => (string)i.Tag == "ctlWordBinding")),
+            Ui.Run(() => Ui.Pick(ribbon.ctlWordEntegration, "ctlWordBinding"),
                 f => Ui.Click(f, "ctlOk"),
                 f =>
                 {

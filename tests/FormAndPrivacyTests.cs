@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FENVOTIX.Excel;
-using Microsoft.Office.Tools.Ribbon;
 using Xunit;
 using Xl = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
@@ -27,8 +26,6 @@ namespace FENVOTIX.Tests
             new AutoComplateAddIn(word);
             wordRibbon = new FENVOTIXRibbonWord();
         }
-
-        private static void Pick(RibbonGallery gallery, string tag) => gallery.PerformClick(gallery.Items.First(i => (string)i.Tag == tag));
 
         // TemplateDesigner: a title, the typed fields, then OK.
         private static Func<Form, bool> Design(string title, params string[] typed) => f =>
@@ -58,7 +55,7 @@ namespace FENVOTIX.Tests
             Word.Application shown = null;
             EventHandler h = (s, e) => shown = (Word.Application)s;
             Word.Application.ApplicationShown += h;
-            try { Ui.Run(() => Pick(xlRibbon.ctlWordEntegration, "ctlCreateWordForm"), f => Ui.Click(f, "ctlOk"), Design("Müşteri")); }
+            try { Ui.Run(() => Ui.Pick(xlRibbon.ctlWordEntegration, "ctlCreateWordForm"), f => Ui.Click(f, "ctlOk"), Design("Müşteri")); }
             finally { Word.Application.ApplicationShown -= h; }
             Assert.NotSame(word, shown);
             AssertForm(shown.ActiveDocument, "Müşteri", "Ad", "Şehir");
@@ -82,7 +79,7 @@ namespace FENVOTIX.Tests
             if (inExcel) { Xl.Workbook wb = excel.Workbooks.Add(); wb.SaveAs(Filename: file); save = wb.Save; }
             else { Word.Document d = word.Documents.Add(ref m, ref m, ref m, ref v); d.SaveAs(FileName: file); save = d.Save; }
             Assert.Contains("author=", File.ReadAllText(file));
-            Ui.Run(() => Pick(inExcel ? xlRibbon.ctlSecureDocumentBtn : wordRibbon.ctlSecureDocumentBtn, "ctlRemovePersonalInfo"),
+            Ui.Run(() => Ui.Pick(inExcel ? xlRibbon.ctlSecureDocumentBtn : wordRibbon.ctlSecureDocumentBtn, "ctlRemovePersonalInfo"),
                 Ui.Message("temizlemek istiyor musunuz", DialogResult.Yes), Ui.Message("bilgiler temizlendi"));
             save();
             Assert.DoesNotContain("author=", File.ReadAllText(file));
@@ -93,7 +90,7 @@ namespace FENVOTIX.Tests
         {
             string key = Path.Combine(dir, "anahtar.key"), file = Path.Combine(dir, "Gizli.xlsx");
             excel.Workbooks.Add().SaveAs(Filename: file);
-            Ui.Run(() => Pick(xlRibbon.ctlSecureDocumentBtn, "ctlSecureDocument"),
+            Ui.Run(() => Ui.Pick(xlRibbon.ctlSecureDocumentBtn, "ctlSecureDocument"),
                 f => { Ui.Set(f, "ctlPassword", "Usb-Sifre-1"); Ui.Set(f, "ctlPasswordAgain", "Usb-Sifre-1"); return Ui.Click(f, "ctlSelectKeyFile"); },
                 f => Ui.PickFile(f, key), f => Ui.Click(f, "ctlOk"), Ui.Message("Dokümanı kaydetmek istiyor musunuz", DialogResult.Yes));
             string password = excel.ActiveWorkbook.Password;

@@ -56,7 +56,7 @@ namespace FENVOTIX.Tests
             string key = Path.Combine(dir, "anahtar.key"), file = Path.Combine(dir, "Gizli.docx");
             object m = Type.Missing, v = true;
             app.Documents.Add(ref m, ref m, ref m, ref v).SaveAs(FileName: file);
-            Ui.Run(() => ribbon.ctlSecureDocumentBtn.PerformClick(ribbon.ctlSecureDocumentBtn.Items.First(i => (string)i.Tag == "ctlSecureDocument")),
+            Ui.Run(() => Ui.Pick(ribbon.ctlSecureDocumentBtn, "ctlSecureDocument"),
                 Passwords("Usb-Sifre-1", "Usb-Sifre-1"), Click("ctlSelectKeyFile"), File(key),
                 Click("ctlOk"), Ui.Message("Dokümanı kaydetmek istiyor musunuz", DialogResult.Yes));
             string password = app.ActiveDocument.Password;

@@ -36,7 +36,7 @@ namespace FENVOTIX.Tests
         }
 
         private void QuickOp(string tag, params Func<Form, bool>[] answers) =>
-            Ui.Run(() => ribbon.ctlQucikOps.PerformClick(ribbon.ctlQucikOps.Items.First(i => (string)i.Tag == tag)), answers);
+            Ui.Run(() => Ui.Pick(ribbon.ctlQucikOps, tag), answers);
 
 
         [Fact]

@@ -31,7 +31,7 @@ namespace FENVOTIX.Tests
         }
 
         private void QuickOp(string tag, params Func<Form, bool>[] answers) =>
-            Ui.Run(() => ribbon.ctlQucikOps.PerformClick(ribbon.ctlQucikOps.Items.First(i => (string)i.Tag == tag)), answers);
+            Ui.Run(() => Ui.Pick(ribbon.ctlQucikOps, tag), answers);
 
         private static string[] Texts(Word.Document doc) =>
             doc.ContentControls.Cast<Word.ContentControl>().Select(c => c.Range.Text).ToArray();

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Office.Tools.Ribbon;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -107,5 +108,9 @@ namespace FENVOTIX.Tests
         }
 
         public static void Set(Form form, string name, string text) => Find<Control>(form, name).Text = text;
+
+        /// <summary>Clicks the gallery's item that has the given tag, as a user picks it from the drop-down.</summary>
+        public static void Pick(RibbonGallery gallery, string tag) =>
+            gallery.PerformClick(gallery.Items.Single(i => (string)i.Tag == tag));
     }
 }
