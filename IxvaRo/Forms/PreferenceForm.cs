@@ -74,10 +74,10 @@ namespace IxvaRo.Forms
             // folderDialog.RootFolder
             folderDialog.RootFolder = Environment.SpecialFolder.Desktop;
             // ctlTabControl.Controls
-            this.ctlTabControl.Controls.Add((Control)this.tabPage1);
-            this.ctlTabControl.Controls.Add((Control)this.tabPage2);
-            this.ctlTabControl.Controls.Add((Control)this.tabPage4);
-            this.ctlTabControl.Controls.Add((Control)this.tabPage3);
+            this.ctlTabControl.Controls.Add(this.tabPage1);
+            this.ctlTabControl.Controls.Add(this.tabPage2);
+            this.ctlTabControl.Controls.Add(this.tabPage4);
+            this.ctlTabControl.Controls.Add(this.tabPage3);
             // ctlTabControl.Dock
             this.ctlTabControl.Dock = DockStyle.Fill;
             // ctlTabControl.Location
@@ -91,10 +91,10 @@ namespace IxvaRo.Forms
             // ctlTabControl.TabIndex
             this.ctlTabControl.TabIndex = 0;
             // tabPage1.Controls
-            this.tabPage1.Controls.Add((Control)this.panel1);
-            this.tabPage1.Controls.Add((Control)this.ctlFolderDialogButton);
-            this.tabPage1.Controls.Add((Control)this.ctlRootFolder);
-            this.tabPage1.Controls.Add((Control)this.label1);
+            this.tabPage1.Controls.Add(this.panel1);
+            this.tabPage1.Controls.Add(this.ctlFolderDialogButton);
+            this.tabPage1.Controls.Add(this.ctlRootFolder);
+            this.tabPage1.Controls.Add(this.label1);
             // tabPage1.Location
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
             // tabPage1.Name
@@ -110,7 +110,7 @@ namespace IxvaRo.Forms
             // tabPage1.UseVisualStyleBackColor
             this.tabPage1.UseVisualStyleBackColor = true;
             // panel1.Controls
-            this.panel1.Controls.Add((Control)this.ctlKaydet);
+            this.panel1.Controls.Add(this.ctlKaydet);
             // panel1.Dock
             this.panel1.Dock = DockStyle.Bottom;
             // panel1.Location
@@ -172,9 +172,9 @@ namespace IxvaRo.Forms
             // label1.Text
             this.label1.Text = "Varsayılan Şablon Klasör Yolu :";
             // tabPage2.Controls
-            this.tabPage2.Controls.Add((Control)this.ctlClear);
-            this.tabPage2.Controls.Add((Control)this.ctlExport);
-            this.tabPage2.Controls.Add((Control)this.ctlImport);
+            this.tabPage2.Controls.Add(this.ctlClear);
+            this.tabPage2.Controls.Add(this.ctlExport);
+            this.tabPage2.Controls.Add(this.ctlImport);
             // tabPage2.Location
             this.tabPage2.Location = new System.Drawing.Point(4, 22);
             // tabPage2.Name
@@ -232,9 +232,9 @@ namespace IxvaRo.Forms
             // ctlImport.Click
             this.ctlImport.Click += new EventHandler(this.ctlImport_Click);
             // tabPage4.Controls
-            this.tabPage4.Controls.Add((Control)this.ctlCashFlowDelete);
-            this.tabPage4.Controls.Add((Control)this.ctlCashFlowExport);
-            this.tabPage4.Controls.Add((Control)this.ctlCashFlowImport);
+            this.tabPage4.Controls.Add(this.ctlCashFlowDelete);
+            this.tabPage4.Controls.Add(this.ctlCashFlowExport);
+            this.tabPage4.Controls.Add(this.ctlCashFlowImport);
             // tabPage4.Location
             this.tabPage4.Location = new System.Drawing.Point(4, 22);
             // tabPage4.Name
@@ -292,7 +292,7 @@ namespace IxvaRo.Forms
             // ctlCashFlowImport.Click
             this.ctlCashFlowImport.Click += new EventHandler(this.ctlCashFlowImport_Click);
             // tabPage3.Controls
-            this.tabPage3.Controls.Add((Control)this.ctlCheckUpdate);
+            this.tabPage3.Controls.Add(this.ctlCheckUpdate);
             // tabPage3.Location
             this.tabPage3.Location = new System.Drawing.Point(4, 22);
             // tabPage3.Name
@@ -333,7 +333,7 @@ namespace IxvaRo.Forms
             this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             // ClientSize
             this.ClientSize = new System.Drawing.Size(472, 103);
-            this.Controls.Add((Control)this.ctlTabControl);
+            this.Controls.Add(this.ctlTabControl);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -384,7 +384,7 @@ namespace IxvaRo.Forms
             // Export is refused when there is no history file, so an empty export is never made.
             if (!System.IO.File.Exists(AutoComplateManager.XmlPath))
             {
-                int num = (int)MessageBox.Show("Verilecek bir hatırlama geçmişi dosyası bulunamadı", "Uyarı");
+                MessageBox.Show("Verilecek bir hatırlama geçmişi dosyası bulunamadı", "Uyarı");
             }
             else
             {
@@ -405,7 +405,7 @@ namespace IxvaRo.Forms
                         // Overwriting is allowed because OverwritePrompt has already asked the
                         // user.
                         System.IO.File.Copy(AutoComplateManager.XmlPath, saveFileDialog.FileName, true);
-                        int num = (int)MessageBox.Show("Geçmiş Başarıyla Verildi", "İşlem Sonucu");
+                        MessageBox.Show("Geçmiş Başarıyla Verildi", "İşlem Sonucu");
                     }
                     catch (Exception ex)
                     {
@@ -424,7 +424,7 @@ namespace IxvaRo.Forms
             AutoComplateManager.List.Clear();
             if (System.IO.File.Exists(AutoComplateManager.XmlPath))
                 System.IO.File.Delete(AutoComplateManager.XmlPath);
-            int num = (int)MessageBox.Show("İşlem başarıyla tamamlandı", "İşlemSonucu");
+            MessageBox.Show("İşlem başarıyla tamamlandı", "İşlemSonucu");
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace IxvaRo.Forms
                 }
                 else
                 {
-                    int num = (int)MessageBox.Show("Seçilen klasör mevcut değil yada erişim izni yok", "Uyarı");
+                    MessageBox.Show("Seçilen klasör mevcut değil yada erişim izni yok", "Uyarı");
                 }
             }
             this.Close();
@@ -474,7 +474,7 @@ namespace IxvaRo.Forms
                     // checked beyond the .xml filter.
                     System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(AutoComplateManager.XmlPath));
                     System.IO.File.Copy(openFileDialog.FileName, AutoComplateManager.XmlPath, true);
-                    int num = (int)MessageBox.Show("Geçmiş Başarıyla Alındı", "İşlem Sonucu");
+                    MessageBox.Show("Geçmiş Başarıyla Alındı", "İşlem Sonucu");
                 }
                 catch (Exception ex)
                 {
@@ -503,7 +503,7 @@ namespace IxvaRo.Forms
                     // The current cash-flow file is replaced without asking.
                     System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(DataLayer.FlatFilePath));
                     System.IO.File.Copy(openFileDialog.FileName, DataLayer.FlatFilePath, true);
-                    int num = (int)MessageBox.Show("Dosya Başarıyla Alındı", "İşlem Sonucu");
+                    MessageBox.Show("Dosya Başarıyla Alındı", "İşlem Sonucu");
                 }
                 catch (Exception ex)
                 {
@@ -517,7 +517,7 @@ namespace IxvaRo.Forms
             // Export is refused when there is no cash-flow file.
             if (!System.IO.File.Exists(DataLayer.FlatFilePath))
             {
-                int num = (int)MessageBox.Show("Verilecek bir nakit akış dosyası bulunamadı", "Uyarı");
+                MessageBox.Show("Verilecek bir nakit akış dosyası bulunamadı", "Uyarı");
             }
             else
             {
@@ -535,7 +535,7 @@ namespace IxvaRo.Forms
                     try
                     {
                         System.IO.File.Copy(DataLayer.FlatFilePath, saveFileDialog.FileName, true);
-                        int num = (int)MessageBox.Show("Dosya Başarıyla Verildi", "İşlem Sonucu");
+                        MessageBox.Show("Dosya Başarıyla Verildi", "İşlem Sonucu");
                     }
                     catch (Exception ex)
                     {
@@ -552,7 +552,7 @@ namespace IxvaRo.Forms
                 return;
             if (System.IO.File.Exists(DataLayer.FlatFilePath))
                 System.IO.File.Delete(DataLayer.FlatFilePath);
-            int num = (int)MessageBox.Show("İşlem başarıyla tamamlandı", "İşlemSonucu");
+            MessageBox.Show("İşlem başarıyla tamamlandı", "İşlemSonucu");
         }
     }
 }
