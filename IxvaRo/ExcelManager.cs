@@ -41,10 +41,7 @@ namespace IxvaRo
 
         public Excel.Workbook CreateExcelWorkbook(string baseTemplate)
         {
-            object template = baseTemplate;
-
-            Excel.Workbook BYS_REPORT = app.Workbooks.Add(template);
-            return BYS_REPORT;
+            return app.Workbooks.Add(baseTemplate);
         }
 
         /// <summary>
@@ -89,8 +86,8 @@ namespace IxvaRo
             // Turns the R1C1 address into plain numbers. For example, "R2C1:R3C5,R5C1:R6C5"
             // becomes "2,1:3,5,5,1:6,5", which GetFilteredRows splits back into areas.
             string selectionAddress = selectionRange.get_Address(Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlR1C1).Replace("R", string.Empty).Replace("C", ",");
-            Excel.Range otherRange = ((Excel.Worksheet)app.ActiveSheet).UsedRange.SpecialCells(Excel.XlCellType.xlCellTypeVisible, Type.Missing);
-            string usedRangeAddress = otherRange.get_Address(Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlR1C1).Replace("R", string.Empty).Replace("C", ",");
+            Excel.Range visibleUsedRange = ((Excel.Worksheet)app.ActiveSheet).UsedRange.SpecialCells(Excel.XlCellType.xlCellTypeVisible, Type.Missing);
+            string usedRangeAddress = visibleUsedRange.get_Address(Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlR1C1).Replace("R", string.Empty).Replace("C", ",");
 
             List<string> sheetValues = GetFilteredRows(usedRangeAddress);
             if (sheetValues.Count < 1) return null;
@@ -195,7 +192,6 @@ namespace IxvaRo
             bool filterMode = ((Excel.Worksheet)app.ActiveSheet).FilterMode;
 
             Excel.Range r = ((Excel.Range)app.Selection).SpecialCells(Excel.XlCellType.xlCellTypeVisible, Type.Missing);
-            string ss = r.get_Address(Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlR1C1).Replace("R", string.Empty).Replace("C", ",");
 
             // Filtered sheets are read through visible cells only, because the plain selection's
             // cells include hidden rows.
@@ -450,7 +446,6 @@ namespace IxvaRo
             Excel.Application selectapp = new Excel.ApplicationClass();
             selectapp.Visible = true;
             selectapp.UserControl = true;
-            _ = selectapp.Workbooks;
 
             // Interop calls run under en-US, since Excel automation can reject calls made under
             // other cultures. The caller's culture is restored before returning.

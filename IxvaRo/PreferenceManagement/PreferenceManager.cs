@@ -163,9 +163,7 @@ namespace IxvaRo.PreferenceManagement
                 BinaryFormatter bf = new BinaryFormatter();
                 using (MemoryStream ms = new MemoryStream(OutputBytes))
                 {
-                    Object Output = bf.Deserialize(ms);
-
-                    return Output;
+                    return bf.Deserialize(ms);
                 }
             }
             catch

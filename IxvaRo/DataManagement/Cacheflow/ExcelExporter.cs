@@ -176,8 +176,7 @@ namespace IxvaRo.DataManagement.Cacheflow
             }
 
             var pCaches = wBook.PivotCaches();
-            object rDataAddr = dataAddr;
-            var pCache = pCaches.Create(Excel.XlPivotTableSourceType.xlDatabase, rDataAddr);
+            var pCache = pCaches.Create(Excel.XlPivotTableSourceType.xlDatabase, dataAddr);
             pCache.RefreshOnFileOpen = true;
             // The first pivot table found gets the new cache and is refreshed. Every later one
             // reuses its CacheIndex, so all pivot tables share one cache and can be tied to the
@@ -207,9 +206,9 @@ namespace IxvaRo.DataManagement.Cacheflow
                 {
                     try
                     {
-                        var l1 = WindowsIdentity.GetCurrent().Name.Split(new char[] { '\\' });
-                        if (l1.Length > 0)
-                            item.Name = l1[l1.Length - 1] + " Analiz Sayfası";
+                        var nameParts = WindowsIdentity.GetCurrent().Name.Split(new char[] { '\\' });
+                        if (nameParts.Length > 0)
+                            item.Name = nameParts[nameParts.Length - 1] + " Analiz Sayfası";
                     }
                     catch { }
                 }
@@ -265,17 +264,6 @@ namespace IxvaRo.DataManagement.Cacheflow
             }
         }
 
-        private string ReverseTip(string tip)
-        {
-            if (tip == "Gelir")
-                return "Gider";
-
-            if (tip == "Gider")
-                return "Gelir";
-
-            return tip;
-        }
-
         private void ExportRow(Excel.Worksheet sheet, int row, CacheflowDs.HareketRow r, bool normal)
         {
             object[] rValue = new object[Headers.Length];
@@ -314,7 +302,7 @@ namespace IxvaRo.DataManagement.Cacheflow
                         break;
 
                     case 7:
-                        rValue[i] = normal ? r.Tip : r.Tip;
+                        rValue[i] = r.Tip;
                         break;
 
                     case 8:
