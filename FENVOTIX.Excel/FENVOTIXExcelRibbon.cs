@@ -280,7 +280,7 @@ namespace FENVOTIX.Excel
                     // that the active workbook is a cash flow analysis workbook. Only that failure
                     // goes to the catch, which offers to build a new analysis; a failure below is
                     // the refresh's own and is passed on.
-                    object sheet = ((Workbook)Globals.ExcelAddIn.Application.ActiveWorkbook).Sheets["Nakit Akış Verileri"];
+                    object sheet = Globals.ExcelAddIn.Application.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName];
                     isAnalysis = true;
 
                     CacheflowDs ds = DataLayer.LoadCachflowData();
