@@ -75,8 +75,8 @@ namespace FENVOTIX
             // 
             // AutoCompleteGroup
             // 
-            Microsoft.Office.Tools.Ribbon.RibbonDialogLauncher officeLauncherAddIn1 = new Microsoft.Office.Tools.Ribbon.RibbonDialogLauncher();
-            this.AutoCompleteGroup.DialogLauncher = officeLauncherAddIn1;
+            Microsoft.Office.Tools.Ribbon.RibbonDialogLauncher ribbonDialogLauncher1 = new Microsoft.Office.Tools.Ribbon.RibbonDialogLauncher();
+            this.AutoCompleteGroup.DialogLauncher = ribbonDialogLauncher1;
             this.AutoCompleteGroup.Items.Add(this.ctlAutoComplete);
             this.AutoCompleteGroup.Items.Add(this.gallery1);
             this.AutoCompleteGroup.Label = "Şablon";

@@ -26,7 +26,7 @@ namespace FENVOTIX
         {
         }
 
-        private void ctlAutoComplete_Click(object sender, RibbonControlEventArgs ex)
+        private void ctlAutoComplete_Click(object sender, RibbonControlEventArgs e)
         {
             WordManager w = new WordManager(Globals.AutoComplateAddIn.Application);
             List<ContentControl> ccs = w.GetContentControlsFromDoc(Globals.AutoComplateAddIn.Application.ActiveDocument, false);
@@ -181,21 +181,21 @@ namespace FENVOTIX
             }
         }
 
-        private List<string> GetBarcodeValues(string p)
+        private List<string> GetBarcodeValues(string text)
         {
             // Word ends each table cell's text with "\r\a". Dropping "\a" and splitting on "\r"
             // yields one value per cell or paragraph, so "12\r\a34\r\a" gives "12" and "34".
-            if (p.Contains("\a"))
+            if (text.Contains("\a"))
             {
-                p = p.Replace("\a", string.Empty);
+                text = text.Replace("\a", string.Empty);
             }
 
             List<string> results = new List<string>();
             // Blank lines are dropped, so a selection of only line breaks yields an empty list and
             // the caller warns.
-            string[] l = p.Split(new char[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = text.Split(new char[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
 
-            foreach (string s in l)
+            foreach (string s in lines)
             {
                 results.Add(s);
             }

@@ -31,7 +31,7 @@ namespace IxvaRo.Forms
         private Button ctlGo;
         private Label label3;
         private OpenFileDialog ofd;
-        private OpenFileDialog ofdWord;
+        private OpenFileDialog ofdDocument;
         private Label label5;
         private TextBox ctlPassword;
         #endregion
@@ -64,7 +64,7 @@ namespace IxvaRo.Forms
             this.ctlGo = new Button();
             this.pictureBox1 = new PictureBox();
             this.ofd = new OpenFileDialog();
-            this.ofdWord = new OpenFileDialog();
+            this.ofdDocument = new OpenFileDialog();
             this.label5 = new Label();
             this.ctlPassword = new TextBox();
             ((ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -152,10 +152,10 @@ namespace IxvaRo.Forms
             this.pictureBox1.TabIndex = 3;
             this.pictureBox1.TabStop = false;
             // 
-            // ofdWord
+            // ofdDocument
             // 
-            this.ofdWord.Filter = "Tüm Dosyalar|*.*";
-            this.ofdWord.Title = "Doküman aç";
+            this.ofdDocument.Filter = "Tüm Dosyalar|*.*";
+            this.ofdDocument.Title = "Doküman aç";
             // 
             // label5
             // 
@@ -254,9 +254,9 @@ namespace IxvaRo.Forms
 
         private void ctlSelectFile_Click(object sender, EventArgs e)
         {
-            if (ofdWord.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (ofdDocument.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                selectedDoc = ofdWord.FileName;
+                selectedDoc = ofdDocument.FileName;
                 ctlSelectFile.Text = "Seçildi";
                 setEnabled();
             }

@@ -20,11 +20,11 @@ namespace IxvaRo.Forms.CashFlow {
             if ( ShowDialog( ) == DialogResult.OK ) {
                 // Stretching the finish date to 23:59:59 keeps a copy that lands on that day
                 // whatever its time.
-                DateTime dt = ctlFinishDate.Value.Date.AddHours( 23 ).AddMinutes( 59 ).AddSeconds( 59 );
+                DateTime finish = ctlFinishDate.Value.Date.AddHours( 23 ).AddMinutes( 59 ).AddSeconds( 59 );
 
                 // The date advances before each copy, so the entry's own date is never duplicated;
                 // copies start one interval after the start date.
-                for ( DateTime day = ctlStartDate.Value; day < dt; ) {
+                for ( DateTime day = ctlStartDate.Value; day < finish; ) {
                     // Indices follow the order of ctlUnit's items.
                     switch ( ctlUnit.SelectedIndex ) {
                         case 0:
@@ -49,15 +49,15 @@ namespace IxvaRo.Forms.CashFlow {
                             break;
                     }
 
-                    if ( day > dt )
+                    if ( day > finish )
                         break;
 
-                    CacheflowDs.HareketRow hs = ds.Hareket.NewHareketRow( );
-                    hs.ItemArray = row.ItemArray;
+                    CacheflowDs.HareketRow copy = ds.Hareket.NewHareketRow( );
+                    copy.ItemArray = row.ItemArray;
                     // A new ID keeps each copy distinct from the source row.
-                    hs.ID = Guid.NewGuid( );
-                    hs.Tarih = day;
-                    ds.Hareket.AddHareketRow( hs );
+                    copy.ID = Guid.NewGuid( );
+                    copy.Tarih = day;
+                    ds.Hareket.AddHareketRow( copy );
 
                     ++count;
                 }
