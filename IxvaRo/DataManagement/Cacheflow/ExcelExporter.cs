@@ -148,28 +148,28 @@ namespace IxvaRo.DataManagement.Cacheflow
 
             // Records every pivot table each slicer is connected to, then disconnects them so
             // their cache can be switched below. They are reconnected at the end.
-            foreach (Excel.SlicerCache item in sc)
+            foreach (Excel.SlicerCache slicerCache in sc)
             {
-                pivots.Add(item, new List<Excel.PivotTable>() { });
+                pivots.Add(slicerCache, new List<Excel.PivotTable>() { });
                 List<Excel.PivotTable> pts = new List<Excel.PivotTable>();
-                foreach (Excel.PivotTable item2 in item.PivotTables)
+                foreach (Excel.PivotTable pivotTable in slicerCache.PivotTables)
                 {
-                    pts.Add(item2);
-                    pivots[item].Add(item2);
+                    pts.Add(pivotTable);
+                    pivots[slicerCache].Add(pivotTable);
 
                 }
                 foreach (var pt in pts)
                 {
                     try
                     {
-                        item.PivotTables.RemovePivotTable(pt);
+                        slicerCache.PivotTables.RemovePivotTable(pt);
                     }
                     catch
                     {
                         // Retries the removal once after refreshing that pivot's cache. A second
                         // failure propagates.
                         pt.PivotCache().Refresh();
-                        item.PivotTables.RemovePivotTable(pt);
+                        slicerCache.PivotTables.RemovePivotTable(pt);
                     }
                 }
 
@@ -181,34 +181,34 @@ namespace IxvaRo.DataManagement.Cacheflow
             // The first pivot table found gets the new cache and is refreshed. Every later one
             // reuses its CacheIndex, so all pivot tables share one cache and can be tied to the
             // same slicers again.
-            int k = -1;
-            foreach (Excel.Worksheet item in wBook.Sheets)
+            int cacheIndex = -1;
+            foreach (Excel.Worksheet sheet in wBook.Sheets)
             {
 
-                var pvts = (Excel.PivotTables)item.PivotTables();
-                foreach (Excel.PivotTable item2 in pvts)
+                var pvts = (Excel.PivotTables)sheet.PivotTables();
+                foreach (Excel.PivotTable pivotTable in pvts)
                 {
-                    if (k < 0)
+                    if (cacheIndex < 0)
                     {
-                        item2.ChangePivotCache(pCache);
+                        pivotTable.ChangePivotCache(pCache);
                         pCache.Refresh();
-                        k = item2.CacheIndex;
+                        cacheIndex = pivotTable.CacheIndex;
                     }
                     else
                     {
-                        item2.CacheIndex = k;
+                        pivotTable.CacheIndex = cacheIndex;
                     }
 
                 }
 
 
-                if (item.Name == "Boş Analiz Sayfası")
+                if (sheet.Name == "Boş Analiz Sayfası")
                 {
                     try
                     {
                         var nameParts = WindowsIdentity.GetCurrent().Name.Split(new char[] { '\\' });
                         if (nameParts.Length > 0)
-                            item.Name = nameParts[nameParts.Length - 1] + " Analiz Sayfası";
+                            sheet.Name = nameParts[nameParts.Length - 1] + " Analiz Sayfası";
                     }
                     catch { }
                 }
@@ -384,8 +384,8 @@ namespace IxvaRo.DataManagement.Cacheflow
                         break;
                 }
             }
-            var cell2 = ((Excel.Range)sheet.Cells[row, 1]);
-            var rngToFill = cell2.Resize(1, 15);
+            var firstCell = ((Excel.Range)sheet.Cells[row, 1]);
+            var rngToFill = firstCell.Resize(1, 15);
             // Only the first 15 cells (A to O) are written from the array. This is why the
             // formulas and the day, month and year cells set one by one above are left untouched.
             rngToFill.Value2 = rValue;
