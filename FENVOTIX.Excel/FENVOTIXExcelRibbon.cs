@@ -242,7 +242,7 @@ namespace FENVOTIX.Excel
             {
                 // The data is reloaded on every click, so each analysis reflects the stored data
                 // at that moment.
-                CacheflowDs ds = DataLayer.LoadCachflowData();
+                CacheflowDs ds = DataLayer.LoadCacheflowData();
                 // A true result ends the action here; the analysis is only built when this returns
                 // false.
                 if (MainCashflowForm.CheckIfCreateSampleData(ds))
@@ -283,7 +283,7 @@ namespace FENVOTIX.Excel
                     object sheet = Globals.ExcelAddIn.Application.ActiveWorkbook.Sheets[ExcelExporter.DataSheetName];
                     isAnalysis = true;
 
-                    CacheflowDs ds = DataLayer.LoadCachflowData();
+                    CacheflowDs ds = DataLayer.LoadCacheflowData();
                     if (ds.Ana_Hesap.Count > 0 || ds.Hesap.Count > 0 || ds.Hareket.Count > 0)
                     {
                         ExcelExporter excelExporter = new ExcelExporter(Globals.ExcelAddIn.Application, ExportType.SimpleAnalysis);
@@ -294,7 +294,7 @@ namespace FENVOTIX.Excel
                 {
                     if (IxvaRo.Util.Confirm("Mevcut çalışma dosyası nakit akış analiz ortamına benzemiyor. Yeni bir analiz ortamı oluşturmak ister misiniz ?"))
                     {
-                        CacheflowDs ds = DataLayer.LoadCachflowData();
+                        CacheflowDs ds = DataLayer.LoadCacheflowData();
                         if (MainCashflowForm.CheckIfCreateSampleData(ds))
                         {
 
@@ -324,7 +324,7 @@ namespace FENVOTIX.Excel
             {
                 // Reached for any tag other than the three above. Unlike "ctlRefresh", it updates
                 // the active workbook without first checking for the data sheet.
-                CacheflowDs ds = DataLayer.LoadCachflowData();
+                CacheflowDs ds = DataLayer.LoadCacheflowData();
                 if (MainCashflowForm.CheckIfCreateSampleData(ds))
                 {
 

@@ -96,7 +96,7 @@ namespace IxvaRo
                     return;
                 }
 
-                string to = PreferenceManager.GetDefaulTemplatePath(type);
+                string to = PreferenceManager.GetDefaultTemplatePath(type);
                 int added = 0, replaced = 0;
                 foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
                 {

@@ -73,9 +73,9 @@ namespace FENVOTIX.Tests
             var orphan = ds.Hareket.NewHareketRow();
             orphan.KaynakHesapID = Guid.NewGuid();
             ds.Hareket.AddHareketRow(orphan);
-            DataLayer.SaveCachflowData(ds);
+            DataLayer.SaveCacheflowData(ds);
 
-            var back = DataLayer.LoadCachflowData();
+            var back = DataLayer.LoadCacheflowData();
             Assert.Equal(2, back.Hareket.Count);
             var r = (CacheflowDs.HareketRow)back.Hareket.Rows.Find(ds.Hareket[0].ID);
             Assert.Equal(new DateTime(2026, 3, 5), r.Tarih);
@@ -121,7 +121,7 @@ namespace FENVOTIX.Tests
                 Excel.Application.ApplicationShown -= onShown;
             }
             // A year of sample movements, saved and exported as two rows each.
-            var saved = DataLayer.LoadCachflowData();
+            var saved = DataLayer.LoadCacheflowData();
             Assert.Equal(4, saved.Ana_Hesap.Count);
             Assert.Equal(12, saved.Hareket.Rows.Cast<CacheflowDs.HareketRow>().Select(h => h.Tarih.Month).Distinct().Count());
             Assert.Equal("R1C1:R" + (saved.Hareket.Count * 2 + 1) + "C25", Copy(shown.ActiveWorkbook).Sheets[ExcelExporter.DataSheetName].UsedRange
@@ -211,7 +211,7 @@ namespace FENVOTIX.Tests
                 f => Ui.Click(f, "ctlOK"),
                 Ui.Message("devam", DialogResult.Yes));
 
-            var ds = DataLayer.LoadCachflowData();
+            var ds = DataLayer.LoadCacheflowData();
             Assert.Equal("Banka", ds.Ana_Hesap.Rows.Cast<CacheflowDs.Ana_HesapRow>().Single().Ad);
             Assert.Equal(2, ds.Hesap.Count);
             // The movement and its monthly repeats up to December.

@@ -151,7 +151,7 @@ namespace FENVOTIX.Tests
             try
             {
                 Assert.StartsWith(dir, DataLayer.FlatFilePath);
-                DataLayer.SaveCachflowData(new CacheflowDs());
+                DataLayer.SaveCacheflowData(new CacheflowDs());
                 Assert.True(File.Exists(DataLayer.FlatFilePath));
                 Ui.Run(() => ribbon.ctlPreferenceButton.PerformClick(),
                     f =>

@@ -43,7 +43,7 @@ namespace IxvaRo.Forms
             {
                 ofd.Filter = "Word Belgeleri ve Şablonları|*.docx;*.dotx";
                 ofd.Title = "Hatırlama Geçmişi Al";
-                ofd.InitialDirectory = PreferenceManager.GetDefaulTemplatePath(TemplateType.Word);
+                ofd.InitialDirectory = PreferenceManager.GetDefaultTemplatePath(TemplateType.Word);
                 if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     ctlTemplatePath.Text = "Belge : " + Path.GetFileNameWithoutExtension(ofd.FileName);

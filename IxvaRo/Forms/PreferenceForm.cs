@@ -362,13 +362,13 @@ namespace IxvaRo.Forms
 
         private void InitializeUI()
         {
-            string defaulTemplatePath = PreferenceManager.GetDefaulTemplatePath(this.type);
-            this.ctlRootFolder.Text = defaulTemplatePath;
+            string defaultTemplatePath = PreferenceManager.GetDefaultTemplatePath(this.type);
+            this.ctlRootFolder.Text = defaultTemplatePath;
             this.folderDialog.RootFolder = Environment.SpecialFolder.Desktop;
             // The dialog is only preselected when the saved folder still exists; otherwise it
             // opens at the Desktop root.
-            if (Directory.Exists(defaulTemplatePath))
-                this.folderDialog.SelectedPath = defaulTemplatePath + "\\";
+            if (Directory.Exists(defaultTemplatePath))
+                this.folderDialog.SelectedPath = defaultTemplatePath + "\\";
             this.folderDialog.ShowNewFolderButton = false;
             this.folderDialog.Description = "Klasör Seç";
             // The designer leaves the box checked, so only a stored "False" unchecks it; a missing

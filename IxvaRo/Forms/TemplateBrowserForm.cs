@@ -36,7 +36,7 @@ namespace IxvaRo.Forms
                 ? new[] { ".dotx", ".dotm", ".dot", ".docx", ".docm", ".doc" }
                 : new[] { ".xltx", ".xltm", ".xlt", ".xlsx", ".xlsm", ".xls" };
 
-            string root = Path.Combine(PreferenceManager.GetDefaulTemplatePath(type), second);
+            string root = Path.Combine(PreferenceManager.GetDefaultTemplatePath(type), second);
             ctlPath.Text = root;
             if (Directory.Exists(root))
             {

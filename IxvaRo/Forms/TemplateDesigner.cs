@@ -88,7 +88,7 @@ namespace IxvaRo.Forms
                 {
                     sfd.Filter = "Word Şablonu|*.dotx";
                     sfd.Title = "Şablonu Kaydet";
-                    sfd.InitialDirectory = PreferenceManager.GetDefaulTemplatePath(TemplateType.Word);
+                    sfd.InitialDirectory = PreferenceManager.GetDefaultTemplatePath(TemplateType.Word);
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         doc.SaveAs(FileName: sfd.FileName, FileFormat: Word.WdSaveFormat.wdFormatXMLTemplate);

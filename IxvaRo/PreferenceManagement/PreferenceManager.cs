@@ -203,7 +203,7 @@ namespace IxvaRo.PreferenceManagement
             }
         }
 
-        public static string GetDefaulTemplatePath(TemplateType type)
+        public static string GetDefaultTemplatePath(TemplateType type)
         {
             string templatepath = PreferenceManager.ReadKey("DefaultTemplatePath", type);
 

@@ -19,10 +19,10 @@ namespace IxvaRo.DataManagement.Cacheflow
 
         #region Flat XML Data Operations
         /// <summary>
-        /// Load Cachflow Data
+        /// Load Cacheflow Data
         /// </summary>
         /// <returns>Loaded Ds</returns>
-        public static CacheflowDs LoadCachflowData()
+        public static CacheflowDs LoadCacheflowData()
         {
             CacheflowDs ds = new CacheflowDs();
             // A missing file is not an error: callers get an empty data set.
@@ -34,10 +34,10 @@ namespace IxvaRo.DataManagement.Cacheflow
         }
 
         /// <summary>
-        /// Save Cachflow Data into Flat file
+        /// Save Cacheflow Data into Flat file
         /// </summary>
         /// <param name="ds">Ds to be saved</param>
-        internal static void SaveCachflowData(CacheflowDs ds)
+        internal static void SaveCacheflowData(CacheflowDs ds)
         {
             try
             {

@@ -26,7 +26,7 @@ namespace IxvaRo.Forms.CashFlow
         public void Execute(Excel.Application app)
         {
             this.app = app;
-            ds = DataLayer.LoadCachflowData();
+            ds = DataLayer.LoadCacheflowData();
             colAccountMain.DataSource = ds.Ana_Hesap;
             colSourceAccount.DataSource = ds.Hesap;
             colTargetAccount.DataSource = ds.Hesap;
@@ -69,7 +69,7 @@ namespace IxvaRo.Forms.CashFlow
                 AddSampleMovement(ds, day.AddDays(9), "Gider", cash, "Kasa", staff, "Yemek", 1200m, 90m, 20m);
             }
 
-            DataLayer.SaveCachflowData(ds);
+            DataLayer.SaveCacheflowData(ds);
             return false;
         }
 
@@ -125,7 +125,7 @@ namespace IxvaRo.Forms.CashFlow
         private void ctlSave_Click(object sender, EventArgs e)
         {
             CommitEdits();
-            DataLayer.SaveCachflowData(ds);
+            DataLayer.SaveCacheflowData(ds);
         }
 
         private void ctlRepeat_Click(object sender, EventArgs e)
